@@ -1,0 +1,8 @@
+using UnityEngine;
+
+// SEが入っているPrefabにつける。 シーンにもっていくだけ。
+public class S_PlaySE : MonoBehaviour {
+
+	void Update () {
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+// 当たり判定修正(Geometry)
+// Rendererのカメラが映ってるかどうか判定するメソッドの拡張メソッド作りました。
+public static class RendererExtension2
+{
+		public static bool IsVisibleFrom2 (this Renderer renderer, Camera camera)
+		{
+		var planes = GeometryUtility.CalculateFrustumPlanes (camera);
+		return GeometryUtility.TestPlanesAABB (planes, renderer.bounds);
+		}
+}
+
+public class CheckMarkScript : MonoBehaviour
+{
+	// チェックマークの対象ボタン(true=BGM, false=SE)
+	public bool _isBGM = true;
+	
+	// playerprefsの文字列
+	string _s;
+	
+	// Use this for initialization
+	void Start (){
+		if (_isBGM) {
+			_s = "BGM";
+		} else {
+			_s = "SE";
+		}
+	}
+	
+	// Update is called once per frame
+	void Update (){
+		if (PlayerPrefs.GetInt (_s) == 1) {
+			renderer.material.color = new Color (1, 1, 1, 0);
+		} else {
+			renderer.material.color = new Color (1, 1, 1, 1);
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using UnityEngine;
+
+public class PopUpHantoumei : MonoBehaviour {
+	
+	private bool _isStart = true;
+	
+	private bool _isEnd = false;
+	
+	
+	float _alpha = 0;
+
+	// Use this for initialization
+	void Start () {
+		
+		transform.position = Vector3.zero;
+		
+		_isStartAnimation();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+
+		
+		if(_isStart) {
+			
+			_isStartAnimation();
+		}
+		
+		if(_isEnd) {
+			
+			_isEndAnimation();
+		}
+	
+	}
+	
+	private void _isStartAnimation() {
+		
+		_alpha += 0.05f;
+
+		
+		if(_alpha > 0.7f) {
+			
+			_alpha = 0.7f;
+			
+			_isStart = false;
+		}
+		
+		transform.renderer.material.color = new Color(1,1,1,_alpha);
+		
+	}
+	
+	
+	private void _isEndAnimation() {
+		
+		
+		_alpha -= 0.05f;
+
+		
+		
+		if(_alpha <= 0) {
+		
+			Destroy(gameObject);
+		}
+		
+		transform.renderer.material.color = new Color(1,1,1,_alpha);
+		
+		
+		
+		
+	}
+	
+	
+	public void _StartAppear() {
+		
+		_isStart = true;
+	}
+	
+	public void _EndDisplay() {
+
+		if(_isStart) {
+			_isStart = false;
+		}
+		
+		_isEnd = true;
+	}
+	
+	
+}
