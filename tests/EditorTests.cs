@@ -1,0 +1,79 @@
+using System;
+using GameHost;
+using UnityEngine;
+using Xunit;
+
+namespace Tests {
+	public class EditorTests {
+		// the example of shared/scenes/editor.md §3: start (-3,3), floor 2_1 at (1.5,-2) turned 30°, a flag at (4,1)
+		const string Example = "2_203000_103000_0-11_101500_202000_119990_30000-101_104000_101000_119980_0";
+		// the editor's buttons and palette with the host's camera
+		const string Palette1 = "-11.2333 -8.125", NextPage = "5.128 -8.125", Flags = "-13.09 -4.22", Undo = "-13.09 3.91";
+		const string Save = "13.09 8.33", TempSave = "13.09 5", TestPlay = "13.09 1.67", Trash = "13.09 -8.33";
+		// the popup's buttons
+		const string Yes = "-4.44 -5.92", No = "0 -5.92", Cancel = "4.44 -5.92";
+
+		static string Text(string name) { return Play.Find(name).GetComponent<TextMesh>().text; }
+		static string Parent(string name) { return Play.Find(name).transform.parent.name; }
+
+		[Fact]
+		public void EditorSelectRenamesDeletesAndStartsASlot() {
+			Host host = Play.Start("EditorSelect");
+			PlayerPrefs.SetString("Editor2_StageDate", Example);
+			PlayerPrefs.SetString("Editor2_StageName", "Old");
+			host.Do("wait 2", "click 4.2 1.1", "wait 2", "type Mine", "click 12.08 6.08", "wait 20");
+			Assert.Equal("Mine", PlayerPrefs.GetString("Editor1_StageName"));
+			Assert.Equal("Mine", Text("StageName1"));
+			host.Do("click 4.2 1.1", "wait 2", "type", "click 12.08 6.08", "wait 20");
+			Assert.Equal("Mine", PlayerPrefs.GetString("Editor1_StageName"));
+
+			host.Do("click 6.7 -1.3", "wait 35", "click " + Cancel, "wait 35");
+			Assert.Equal(Example, PlayerPrefs.GetString("Editor2_StageDate"));
+			host.Do("click 6.7 -1.3", "wait 35", "click " + Yes, "wait 35");
+			Assert.Equal("", PlayerPrefs.GetString("Editor2_StageDate"));
+			Assert.Equal("Editor2", PlayerPrefs.GetString("Editor2_StageName"));
+			Assert.Equal("Editor2", Text("StageName2"));
+
+			Play.Events();
+			host.Do("click 1.7 1.1", "wait 1");
+			Assert.Equal(1, PlayerPrefs.GetInt("Editor_NowEditNum"));
+			Assert.Equal("stageEditor", Application.loadedLevelName);
+			Assert.True(Play.Events().Played(7));
+		}
+
+		// presses a placed part, holds it still for 40 frames, then turns it to the angle
+		static void Turn(Host host, string part, double degrees) {
+			Vector3 p = Play.Find(part).transform.position;
+			double a = degrees * Math.PI / 180;
+			host.Do(Format("press {0} {1}", p.x, p.y), "wait 41", Format("moveto {0} {1}", p.x + 5 * Math.Cos(a), p.y + 5 * Math.Sin(a)), "release", "wait 2");
+		}
+
+		static string Format(string format, params object[] args) { return string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args); }
+
+		[Fact]
+		public void TheEditorPlacesTurnsBinsAndSavesParts() {
+			Host host = Play.Start("stageEditor");
+			host.Do("wait 2", "click " + NextPage, "wait 1", "drag " + Palette1 + " 1.5004 -2.0004", "wait 2");
+			Assert.Equal("FloorContener", Parent("Floor"));
+			Turn(host, "Floor", 30.0005);
+			Assert.Equal(30, Play.Find("Floor").transform.eulerAngles.z, 2);
+			host.Do("click " + Flags, "wait 1", "drag " + Palette1 + " 4.0004 1.0004", "wait 2");
+			Assert.Equal("FlagContener", Parent("Flag"));
+
+			// a block into the trash, back with undo, and into the trash again
+			host.Do("drag -7.96 -8.125 -5 -5", "wait 2", "drag -5 -5 " + Trash, "wait 2");
+			Assert.Equal("DustBoxContener", Parent("Object"));
+			host.Do("click " + Undo, "wait 2");
+			Assert.Equal("ObjectContener", Parent("Object"));
+			host.Do("drag -5 -5 " + Trash, "wait 2");
+
+			Play.Events();
+			host.Do("click " + Save, "wait 2");
+			Assert.Equal(Example, PlayerPrefs.GetString("Editor1_StageDate"));
+			Assert.True(Play.Events().Played(1));
+			Assert.NotNull(Play.Find("keikoku6_0(Clone)"));
+			host.Do("click " + TempSave, "wait 2");
+			Assert.Equal(Example, PlayerPrefs.GetString("Editor_TempStageDate"));
+		}
+	}
+}
