@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameHost;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,7 @@ namespace Tests {
 
 		static string Text(string name) { return Play.Find(name).GetComponent<TextMesh>().text; }
 		static string Parent(string name) { return Play.Find(name).transform.parent.name; }
+		static int Count(string name) { return Engine.Objects().Count(go => go.name == name); }
 
 		[Fact]
 		public void EditorSelectRenamesDeletesAndStartsASlot() {
@@ -74,6 +76,47 @@ namespace Tests {
 			Assert.NotNull(Play.Find("keikoku6_0(Clone)"));
 			host.Do("click " + TempSave, "wait 2");
 			Assert.Equal(Example, PlayerPrefs.GetString("Editor_TempStageDate"));
+		}
+	
+		[Fact]
+		public void ThePaletteRefusesTheEleventhFloorTheSeventhFlagAndTheEleventhBlock() {
+			Host host = Play.Start("stageEditor");
+			host.Do("wait 2");
+			for (int i = 0; i < 11; i++) host.Do("click " + Palette1, "wait 1");
+			host.Do("click " + Flags, "wait 1");
+			for (int i = 0; i < 7; i++) host.Do("click " + Palette1, "wait 1");
+			for (int i = 0; i < 11; i++) host.Do("click -7.96 -8.125", "wait 1");
+			Assert.Equal(10, Play.Find("FloorContener").transform.childCount);
+			Assert.Equal(6, Play.Find("FlagContener").transform.childCount);
+			Assert.Equal(10, Play.Find("ObjectContener").transform.childCount);
+			Assert.Equal(1, Count("keikoku1_0(Clone)") * Count("keikoku2_0(Clone)") * Count("keikoku3_0(Clone)"));
+		}
+
+		[Fact]
+		public void TestPlayIsRefusedWithoutAFlagOrWithPartsOnAFloor() {
+			Host host = Play.Start("stageEditor");
+			host.Do("wait 2", "drag " + Palette1 + " 0 -2", "wait 1", "click " + TestPlay, "wait 2");
+			Assert.Equal(1, Count("keikoku5_0(Clone)"));
+			// a block on the floor, then the start on it
+			host.Do("click " + Flags, "wait 1", "drag " + Palette1 + " 4 1", "drag -7.96 -8.125 0 -1.8", "wait 1", "click " + TestPlay, "wait 2");
+			Assert.Equal(1, Count("keikoku4_0(Clone)"));
+			host.Do("drag 0 -1.5 -5 3", "drag -3 3 0 -1", "wait 1", "click " + TestPlay, "wait 2");
+			Assert.Equal(2, Count("keikoku4_0(Clone)"));
+			Assert.Equal("stageEditor", Application.loadedLevelName);
+			Assert.Equal("", PlayerPrefs.GetString("Editor_PlayStage"));
+		}
+
+		[Fact]
+		public void LeavingTheEditorAsksWhetherToSave() {
+			Host host = Play.Start("stageEditor");
+			host.Do("wait 2", "drag " + Palette1 + " 0 -2", "key Escape", "wait 35", "click " + Cancel, "wait 35");
+			Assert.Equal("stageEditor", Application.loadedLevelName);
+			host.Do("key Escape", "wait 35", "click " + No, "wait 2");
+			Assert.Equal("EditorSelect", Application.loadedLevelName);
+			Assert.Equal("", PlayerPrefs.GetString("Editor1_StageDate"));
+			host.Do("click 1.7 1.1", "wait 2", "drag " + Palette1 + " 0 -2", "key Escape", "wait 35", "click " + Yes, "wait 2");
+			Assert.Equal("EditorSelect", Application.loadedLevelName);
+			Assert.StartsWith("1_203000_103000_0-1_", PlayerPrefs.GetString("Editor1_StageDate"));
 		}
 	}
 }
