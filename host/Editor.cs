@@ -78,6 +78,25 @@ namespace GameHost {
 			}
 		}
 
+		// test play: "StageNum" at 90 or more takes G_StatusManager's editor branch; G_CreateTestStage builds Editor_PlayStage
+		public static void EditorStage() {
+			Camera();
+			Obj("StageNum").transform.localScale = new Vector3(90, 1, 1);
+			GameObject game = GameScript();
+			game.AddComponent<G_CreateTestStage>();
+			game.GetComponent<G_StatusManager>()._ResultBoard2 = ResultBoard("ResultBoard2", "_isEditor", false, false);
+			MakeBackGround();
+			SE();
+			SpecialEffects();
+			for (int k = 1; k <= 2; k++)
+				for (int m = 1; m <= 3; m++)
+					Resource("Floors/Floor" + k + "_" + m, go => Box(go, FloorSize(m).x, FloorSize(m).y).gameObject.layer = Layer("FloorAndWalls"));
+			Resource("Objects/Object101", go => Circle(Tagged(go, "CheckPoint"), 0.5f, true));
+			Resource("Objects/Object102", go => Box(Tagged(go, "OjamaBlock", "OjamaBlock")));
+			Transform[] balls = Balls();
+			Resource("Objects/StartPosition", go => Add<StartPositionScript>(go, p => balls.CopyTo(p._Ball, 0)));
+		}
+
 		static GameObject LeftMenu(string name, int position, Action<EditorLeftMenu> set = null) {
 			GameObject go = Obj(name);
 			Box(go);

@@ -17,6 +17,11 @@ namespace Tests {
 		static string Text(string name) { return Play.Find(name).GetComponent<TextMesh>().text; }
 		static string Parent(string name) { return Play.Find(name).transform.parent.name; }
 		static int Count(string name) { return Engine.Objects().Count(go => go.name == name); }
+		static void At(string name, string parent, float x, float y, float angle = 0) {
+			Transform t = Play.Find(name).transform;
+			Assert.Equal(parent, t.parent.name);
+			Assert.True(Vector2.Distance(t.position, new Vector2(x, y)) < 0.001f && Mathf.Abs(t.eulerAngles.z - angle) < 0.001f, name + " at " + t.position + " " + t.eulerAngles.z);
+		}
 
 		[Fact]
 		public void EditorSelectRenamesDeletesAndStartsASlot() {
@@ -117,6 +122,28 @@ namespace Tests {
 			host.Do("click 1.7 1.1", "wait 2", "drag " + Palette1 + " 0 -2", "key Escape", "wait 35", "click " + Yes, "wait 2");
 			Assert.Equal("EditorSelect", Application.loadedLevelName);
 			Assert.StartsWith("1_203000_103000_0-1_", PlayerPrefs.GetString("Editor1_StageDate"));
+		}
+	
+		[Fact]
+		public void TestPlayRebuildsTheStageClearsItRetriesAndGoesBackToTheEditor() {
+			Host host = Play.Start("stageEditor");
+			PlayerPrefs.SetString("Editor_TempStageDate", Example);
+			host.Do("wait 2", "click " + TestPlay, "wait 20");
+			Assert.Equal("EditorStage", Application.loadedLevelName);
+			At("Floor2_1(Clone)", "StageObjects", 1.5f, -2, 30);
+			At("Object101(Clone)", "StageObjects", 4, 1);
+			Assert.Equal(new Vector2(-3, 3), (Vector2)Play.Find("MainBall").transform.position);
+
+			Play.Events();
+			host.Do("move MainBall 4 1", "wait 3", "move KekkaDisplay 0 0", "wait 1");
+			Assert.True(Play.Events().Played(6));
+			Assert.False(PlayerPrefs.HasKey("ClearStages") || PlayerPrefs.HasKey("Record_Play"));
+			host.Do("click 0 -3.25", "wait 20");
+			At("Object101(Clone)", "StageObjects", 4, 1);
+			host.Do("move MainBall 4 1", "wait 3", "move KekkaDisplay 0 0", "wait 1", "click -2.6 -3.25", "wait 2");
+			Assert.Equal("stageEditor", Application.loadedLevelName);
+			At("Floor2_1(Clone)", "FloorContener", 1.5f, -2, 30);
+			At("Object101(Clone)", "FlagContener", 4, 1);
 		}
 	}
 }
