@@ -144,6 +144,9 @@ namespace Tests {
 			Assert.Equal("stageEditor", Application.loadedLevelName);
 			At("Floor2_1(Clone)", "FloorContener", 1.5f, -2, 30);
 			At("Object101(Clone)", "FlagContener", 4, 1);
+			// a loaded part turns on its first hold
+			Turn(host, "Floor2_1(Clone)", 90.0005);
+			At("Floor2_1(Clone)", "FloorContener", 1.5f, -2, 90);
 		}
 	}
 }

@@ -338,6 +338,7 @@ public class EditorPartsScript : MonoBehaviour
 		{
 			Vector3 v3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			_offset = _Me.transform.position - v3;
+			_Distance[0] = transform.position;
 		
 			_Drag = true;
 
