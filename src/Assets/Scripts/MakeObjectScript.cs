@@ -520,14 +520,14 @@ public class MakeObjectScript : MonoBehaviour
 				nowDeg = ChildEuler[i];
 				//しきい値超過地点。保存。
 				foldCount++;
-				newChildPosition[foldCount, 0] = ChildEndPosition[i - 1, 0];
-				newChildPosition[foldCount, 1] = ChildEndPosition[i - 1, 1];
+				newChildPosition[foldCount, 0] = ChildEndPosition[i, 0];
+				newChildPosition[foldCount, 1] = ChildEndPosition[i, 1];
 			}
 			if (i + 1 == ChildCount)
 			{
 				foldCount++;
-				newChildPosition[foldCount, 0] = ChildEndPosition[i - 1, 0];
-				newChildPosition[foldCount, 1] = ChildEndPosition[i - 1, 1];
+				newChildPosition[foldCount, 0] = ChildEndPosition[i, 0];
+				newChildPosition[foldCount, 1] = ChildEndPosition[i, 1];
 			}
 		}
 
@@ -931,14 +931,14 @@ public class MakeObjectScript : MonoBehaviour
 				nowDeg = ChildEuler[i];
 				//しきい値超過地点。保存。
 				foldCount++;
-				newChildPosition[foldCount, 0] = ChildEndPosition[i - 1, 0];
-				newChildPosition[foldCount, 1] = ChildEndPosition[i - 1, 1];
+				newChildPosition[foldCount, 0] = ChildEndPosition[i, 0];
+				newChildPosition[foldCount, 1] = ChildEndPosition[i, 1];
 			}
 			if (i + 1 == ChildCount)
 			{
 				foldCount++;
-				newChildPosition[foldCount, 0] = ChildEndPosition[i - 1, 0];
-				newChildPosition[foldCount, 1] = ChildEndPosition[i - 1, 1];
+				newChildPosition[foldCount, 0] = ChildEndPosition[i, 0];
+				newChildPosition[foldCount, 1] = ChildEndPosition[i, 1];
 			}
 		}
 
