@@ -130,9 +130,9 @@ namespace GameHost {
 					Circle(p, 0.5f, true);
 				});
 				Add<PiyoPosition>(Obj("Piyo", -4, 0, 0, t), p => { for (int i = 0; i < p._PiyoRank.Length; i++) p._PiyoRank[i] = piyo; });
-				if (next) Box(Obj("Next", 4, -5, 0, t).AddComponent<Btn_Next>().gameObject);
-				Box(Obj("Retry", 0, -5, 0, t).AddComponent<Btn_Restart>().gameObject);
-				Box(Add<Btn_StageSelect>(Obj("Select", -4, -5, 0, t), b => typeof(Btn_StageSelect).GetField(select).SetValue(b, true)).gameObject);
+				if (next) Box(Obj("Next", 4, -5, -1, t).AddComponent<Btn_Next>().gameObject);
+				Box(Obj("Retry", 0, -5, -1, t).AddComponent<Btn_Restart>().gameObject);
+				Box(Add<Btn_StageSelect>(Obj("Select", -4, -5, -1, t), b => typeof(Btn_StageSelect).GetField(select).SetValue(b, true)).gameObject);
 			});
 		}
 
