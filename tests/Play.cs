@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests {
 	// Runs the host as a user would, with fresh PlayerPrefs kept in memory.
 	static class Play {
-		public static Host Start(string scene) { return new Host(scene); }
+		public static Host Start(string scene) { seen = 0; return new Host(scene); }
 
 		public static void Do(this Host host, params string[] commands) {
 			foreach (string c in commands) host.Run(c);
