@@ -41,14 +41,18 @@ namespace Tests {
 		[Fact]
 		public void DrawnBlocksAndTheBallReachingTheCheckPointsClearTheStage() {
 			Host host = Stage();
+			Transform ball = Play.Find("MainBall").transform;
+			Assert.Equal(new Vector3(-6, 1, 0), ball.position);
+			Assert.Equal(Vector3.one, ball.localScale);
 			Draw(host, -3, 1, 1, 1);
-			Assert.True(Play.Events().Played(1));
+			string[] events = Play.Events();
+			Assert.True(events.Played(9) && events.Played(1));
 			Assert.Equal(1, Status()._LineBlockNum);
 			host.Do("move MainBall 0 -2", "wait 2");
 			Assert.True(Play.Events().Played(3));
 			Assert.Equal(100, Status()._PointObjectScore);
 			ReachCheckPoints(host);
-			string[] events = Play.Events();
+			events = Play.Events();
 			Assert.True(events.Played(10) && events.Played(6));
 			int score = Status()._FinalScore;
 			Assert.InRange(score, 9990, 10090);
