@@ -84,7 +84,6 @@ namespace GameHost {
 			Obj("StageNum").transform.localScale = new Vector3(90, 1, 1);
 			GameObject game = GameScript();
 			game.AddComponent<G_CreateTestStage>();
-			game.GetComponent<G_StatusManager>()._ResultBoard2 = ResultBoard("ResultBoard2", "_isEditor", false, false);
 			MakeBackGround();
 			SE();
 			SpecialEffects();

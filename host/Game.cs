@@ -28,7 +28,7 @@ namespace GameHost {
 			Add<G_StatusManager>(game, s => {
 				s._BlockMinus = -10; s._StoneMinus = -10; s._DeletedBlockMinus = -50; s._FallenBlockMinus = -100; s._SecondMinus = -1;
 				s._ResultBoard = ResultBoard("ResultBoard", "_isStageSelect", true, true);
-				s._ResultBoard2 = ResultBoard("ResultBoard2", "_isEditor", true, true);
+				s._ResultBoard2 = ResultBoard("ResultBoard2", "_isEditor", false, false);
 				s._ResultBoard3 = ResultBoard("ResultBoard3", "_isStageSelect", false, true);
 				s._ResultBoard4 = ResultBoard("ResultBoard4", "_isStageSelect", false, false);
 				s._ResultFloor = Prefab("ResultFloor", go => {
