@@ -86,7 +86,7 @@ namespace GameHost {
 		static void PlayBGM() {
 			Add<PlayBGM_Script>(Obj("PlayBGM"), p => {
 				p.SE = SEPrefab();
-				p.BGM = Prefab("BGM", go => { go.AddComponent<AudioSource>().clip = new AudioClip("BGM"); go.AddComponent<BGM_Script>(); });
+				p.BGM = Prefab("BGM", go => { go.AddComponent<AudioSource>(); go.AddComponent<BGM_Script>(); });
 			});
 		}
 	}

@@ -81,7 +81,7 @@ namespace UnityEngine {
 		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type) {
+		internal Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
@@ -101,7 +101,6 @@ namespace UnityEngine {
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 	}
 
 	public class Component : Object {
@@ -110,14 +109,12 @@ namespace UnityEngine {
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public bool CompareTag(string tag) { return gameObject.tag == tag; }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider2D collider2D { get { return gameObject.collider2D; } }
-		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
 		// Engine parts are copied whole on Instantiate; scripts copy only their serialised fields (Engine.Clone).
 		internal virtual Component CloneTo(GameObject go) {
 			Component c = (Component)MemberwiseClone();
@@ -144,7 +141,6 @@ namespace UnityEngine {
 			object[] args = m.GetParameters().Length == 0 ? null : new object[] { Convert.ChangeType(value, m.GetParameters()[0].ParameterType) };
 			return StartCoroutine((IEnumerator)m.Invoke(this, args));
 		}
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine {
@@ -156,16 +152,11 @@ namespace UnityEngine {
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction {
+	public sealed class WaitForSeconds {
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tip) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 	public enum PrimitiveType { Cube }
 }

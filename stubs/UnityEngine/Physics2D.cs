@@ -46,7 +46,6 @@ namespace UnityEngine {
 		internal override Vector2[] Polygon() { return _points.Select(p => (Vector2)transform.TransformPoint(p)).ToArray(); }
 	}
 
-	public enum ForceMode2D { Force, Impulse }
 	public enum CollisionDetectionMode2D { None, Continuous }
 
 	public sealed class Rigidbody2D : Component {
@@ -55,17 +54,14 @@ namespace UnityEngine {
 		public float gravityScale = 1;
 		public float mass = 1;
 		public bool isKinematic;
-		public bool fixedAngle;
 		public CollisionDetectionMode2D collisionDetectionMode;
-		public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
-		public void AddForce(Vector2 force, ForceMode2D mode) {
-			if (isKinematic) return;
-			velocity += mode == ForceMode2D.Impulse ? force / mass : force * Time.fixedDeltaTime / mass;
+		public void AddForce(Vector2 force) {
+			if (!isKinematic) velocity += force * Time.fixedDeltaTime / mass;
 		}
 	}
 
 	public sealed class Rigidbody : Component {
-		public Vector3 velocity, angularVelocity;
+		public Vector3 angularVelocity;
 		public bool useGravity = true, isKinematic;
 	}
 
@@ -79,7 +75,6 @@ namespace UnityEngine {
 	public struct RaycastHit2D {
 		public Collider2D collider { get; internal set; }
 		public Vector2 point { get; internal set; }
-		public float fraction { get; internal set; }
 		// as in Unity 4: the attached body's transform where there is one
 		public Transform transform {
 			get {
@@ -94,7 +89,7 @@ namespace UnityEngine {
 	public static class LayerMask {
 		static readonly string[] names = new string[32];
 		static LayerMask() {
-			names[0] = "Default"; names[1] = "TransparentFX"; names[2] = "Ignore Raycast"; names[4] = "Water";
+			names[0] = "Default"; names[2] = "Ignore Raycast";
 			names[8] = "CreatingBlocks"; names[9] = "BeforeJudge"; names[10] = "CreatedBlocks";
 			names[11] = "FloorAndWalls"; names[12] = "MainBalls"; names[13] = "MainBalls2"; names[14] = "OjamaBlock";
 			names[16] = "Buttons";
@@ -103,7 +98,7 @@ namespace UnityEngine {
 	}
 
 	public static class Physics2D {
-		public const int DefaultRaycastLayers = ~(1 << 2);
+		const int DefaultRaycastLayers = ~(1 << 2);
 		static HashSet<Tuple<Collider2D, Collider2D>> touching = new HashSet<Tuple<Collider2D, Collider2D>>();
 
 		static IEnumerable<Collider2D> Colliders(int layerMask) {
@@ -119,7 +114,7 @@ namespace UnityEngine {
 			float bestT = float.MaxValue;
 			foreach (Collider2D c in Colliders(layerMask)) {
 				float t = SegmentHit(c, start, end);
-				if (t < bestT) { bestT = t; best = new RaycastHit2D { collider = c, fraction = t, point = start + (end - start) * t }; }
+				if (t < bestT) { bestT = t; best = new RaycastHit2D { collider = c, point = start + (end - start) * t }; }
 			}
 			return best;
 		}
@@ -221,7 +216,7 @@ namespace UnityEngine {
 				Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
 				if (rb != null) {
 					go.transform.position += (Vector3)(rb.velocity * dt);
-					if (!rb.fixedAngle) go.transform.Rotate(0, 0, rb.angularVelocity * dt);
+					go.transform.Rotate(0, 0, rb.angularVelocity * dt);
 				}
 				Rigidbody body = go.GetComponent<Rigidbody>();
 				if (body != null && !body.isKinematic) go.transform.Rotate(0, 0, body.angularVelocity.z * Mathf.Rad2Deg * dt);

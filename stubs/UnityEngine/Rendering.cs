@@ -18,7 +18,6 @@ namespace UnityEngine {
 		Material _material = new Material((Shader)null);
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
-		public int sortingOrder;
 		public Material material { get { return _material; } set { _material = value; } }
 		public Bounds bounds { get { Vector3 s = transform.lossyScale; return new Bounds(transform.position, new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z))); } }
 		internal override Component CloneTo(GameObject go) {
@@ -27,7 +26,6 @@ namespace UnityEngine {
 			return r;
 		}
 	}
-	public sealed class SpriteRenderer : Renderer { }
 	public sealed class MeshRenderer : Renderer { }
 
 	public sealed class Mesh : Object {
@@ -46,10 +44,7 @@ namespace UnityEngine {
 		public AudioClip(string name) { this.name = name; }
 	}
 	public sealed class AudioSource : Behaviour {
-		public AudioClip clip;
 		public float volume = 1;
-		public bool loop;
-		public void Play() { if (clip != null) Engine.Log.Add("sound " + clip.name); }
 		public void PlayOneShot(AudioClip clip) { Engine.Log.Add("sound " + (clip == null ? "(none)" : clip.name)); }
 	}
 

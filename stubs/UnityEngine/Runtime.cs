@@ -29,7 +29,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public static class Input {
 		static bool held, wasHeld;
@@ -63,7 +63,6 @@ namespace UnityEngine {
 	}
 
 	public sealed class Camera : Behaviour {
-		public bool orthographic = true;
 		public float orthographicSize = 10;
 		public static Camera main {
 			get {
@@ -89,7 +88,6 @@ namespace UnityEngine {
 	public static class Debug {
 		public static void Log(object message) { Engine.Log.Add("log " + message); }
 		public static void LogError(object message) { Engine.Log.Add("error " + message); }
-		public static void LogWarning(object message) { Engine.Log.Add("warning " + message); }
 	}
 
 	public static class PlayerPrefs {
@@ -99,15 +97,12 @@ namespace UnityEngine {
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteAll() { values.Clear(); }
 
 		/// <summary>One line a key: key, type (i, f or s) and value, tab-separated.</summary>
 		public static IEnumerable<string> Lines() {

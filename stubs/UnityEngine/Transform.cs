@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum Space { World, Self }
-
 	public sealed class Transform : Component, IEnumerable {
 		Transform _parent;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -82,13 +80,10 @@ namespace UnityEngine {
 		}
 		public Quaternion localRotation { get { return Quaternion.Euler(localEulerAngles); } set { localEulerAngles = value.eulerAngles; } }
 		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } set { eulerAngles = value.eulerAngles; } }
-		public Vector3 right { get { return TransformDirection(Vector3.right); } }
-		public Vector3 up { get { return TransformDirection(Vector3.up); } }
 
 		public void Rotate(Vector3 euler) { localAngle += euler.z; }
 		public void Rotate(float x, float y, float z) { localAngle += z; }
 		public void Translate(Vector3 v) { position += TransformDirection(v); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(Vector3 v, Space space) { position += space == Space.World ? v : TransformDirection(v); }
 	}
 }
