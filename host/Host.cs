@@ -48,7 +48,7 @@ namespace GameHost {
 			switch (a[0]) {
 				case "wait": Frames(int.Parse(a[1])); break;
 				case "click": Step(f(1), f(2), true); Step(f(1), f(2), false); break;
-				case "press": Step(f(1), f(2), true); break;
+				case "press":
 				case "moveto": Step(f(1), f(2), true); break;
 				case "release": Step(pointer.x, pointer.y, false); break;
 				case "drag": {
