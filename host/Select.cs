@@ -37,9 +37,13 @@ namespace GameHost {
 			GameObject board = Obj("RecordBoard");
 			board.AddComponent<RecordMain>();
 			string[] lines = { "PlayNum", "FallenNum", "BlocksNum", "SrankNum", "JuwelNum", "BallsNum", "MostStage", "BirdName" };
+			// RecordMain.Start scales the board by 5/3 vx, and RecordNums lays its digits 1 apart in a line's
+			// own units: a line is 0.05 of the board, under the 0.08 between lines
 			for (int i = 0; i < lines.Length; i++) {
 				int line = i;
-				Art(Add<RecordNums>(Obj(lines[i], 0, 0.3f - 0.08f * i, -0.1f, board.transform), r => {
+				GameObject recordLine = Obj(lines[i], 0, 0.3f - 0.08f * i, -0.1f, board.transform);
+				recordLine.transform.localScale = Vector3.one * 0.05f;
+				Art(Add<RecordNums>(recordLine, r => {
 					r._isPlayNum = line == 0; r._isFallenNum = line == 1; r._isBlocksNum = line == 2; r._isSrankNum = line == 3;
 					r._isJuwelNum = line == 4; r._isBallsNum = line == 5; r._isMostStage = line == 6; r._isBirdName = line == 7;
 				}));

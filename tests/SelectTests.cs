@@ -85,6 +85,8 @@ namespace Tests {
 			Assert.True(Play.Find("RecordBoard").transform.position.y > -3);
 			Assert.Equal(new[] { "123", "0", "99999", "1", "1", "2-10" }, new[] { "PlayNum", "FallenNum", "BlocksNum", "SrankNum", "JuwelNum", "MostStage" }.Select(Line));
 			Assert.Equal("_BirdName2(Clone)", Play.Find("BirdName").transform.GetChild(0).name);
+			Vector3 digit = Play.Find("BlocksNum").transform.GetChild(4).position;
+			Assert.True(Mathf.Abs(digit.x) < 17.78f && Mathf.Abs(digit.y) < 10, "the fifth digit at " + digit);
 			host.Do("click 0 5", "wait 35");
 			Assert.True(Play.Events().Played(2));
 			Assert.True(Play.Find("RecordBoard").transform.position.y < -20);
