@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class animation_logo : MonoBehaviour
+public class animationTitleLogo : MonoBehaviour
 {
     float _count;
     float _scale;

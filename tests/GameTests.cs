@@ -154,6 +154,25 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void AClosedStrokeCutShortByTheLimitOfPiecesStillMakesAStoneBlock() {
+			Host host = Stage();
+			// a comb 32 steps wide and 4 high with eight slots 3 deep, from its top left corner, a step of 1.01 (5 pieces) a frame;
+			// the 600th piece falls in the last step, which the limit cuts short near the corner
+			List<string> c = new List<string> { P("press", -16.16f, 9.04f) };
+			int x = 0, y = 4;
+			System.Action<int, int, int> go = (dx, dy, n) => {
+				for (int k = 0; k < n; k++) { x += dx; y += dy; c.Add(P("moveto", -16.16f + 1.01f * x, 5 + 1.01f * y)); }
+			};
+			for (int s = 0; s < 8; s++) { go(1, 0, 2); go(0, -1, 3); go(1, 0, 1); go(0, 1, 3); }
+			go(1, 0, 8); go(0, -1, 4); go(-1, 0, 32); go(0, 1, 4);
+			c.Add("release");
+			c.Add("wait 1");
+			host.Do(c.ToArray());
+			Assert.DoesNotContain(Play.Events(), e => e.StartsWith("exception"));
+			Assert.Equal(1, Status()._StoneBlockNum);
+		}
+
+		[Fact]
 		public void ABombIsRefusedOnTheFloorAndExplodesClearOfIt() {
 			Host host = Stage();
 			host.Do("move MainBall -3 -2", "wait 2");

@@ -39,8 +39,8 @@ public class BackGroundScript : MonoBehaviour {
 		} else {
 			name = "BackGround";
 			DontDestroyOnLoad (this);
+			Instantiate(_BGM);
 		}
-		Instantiate(_BGM);
 
 		this.transform.position = pri_Position;
 		Vector3 tempPositon = (end_Position - pri_Position);

@@ -711,7 +711,7 @@ public class MakeObjectScript : MonoBehaviour
 		if (ChildCount + CalChildCount >= ChildLimit)
 		{
 			Vector3 vec3 = endPos - startPos;
-			vec3 *= (ChildLimit - ChildCount) / (float)CalChildCount;
+			vec3 *= (ChildLimit - 1 - ChildCount) / (float)CalChildCount;
 
 			endPos = startPos + vec3;
 			idouryou = vec3.magnitude;

@@ -95,7 +95,7 @@ public class TestCreatedStageScript : MonoBehaviour {
 	public void _CreateTestStage()
 	{
 		int number=1;
-		string[] hoge = new string[100];
+		string[] hoge = new string[_FloorContener.transform.childCount + _FlagContener.transform.childCount + _ObjectContener.transform.childCount + 1];
 		number=1;
 
 		//床の書き出し

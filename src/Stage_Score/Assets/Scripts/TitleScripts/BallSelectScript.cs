@@ -16,8 +16,8 @@ public class BallSelectScript : MonoBehaviour {
 		//いつ購入したか知らんが、保存データがやばかったときのため
 		if(PlayerPrefs.GetInt("BallNum") <= 0) {
 			PlayerPrefs.SetInt("BallNum", 1);
-		} else if(PlayerPrefs.GetInt("BallNum") > 3) {
-			PlayerPrefs.SetInt("BallNum", 3);
+		} else if(PlayerPrefs.GetInt("BallNum") > 6) {
+			PlayerPrefs.SetInt("BallNum", 6);
 		}
 	}
 	

@@ -81,7 +81,7 @@ public class EditorBackAllow : MonoBehaviour {
 		
 		int _Col = 1;
 		
-		string[] _Array = new string[100];
+		string[] _Array = new string[_FC.transform.childCount + _FLC.transform.childCount + _OC.transform.childCount + 1];
 		
 		_Col = 1;
 		foreach(Transform _child in _FC.transform) {
