@@ -13,7 +13,7 @@ public class G_CreateStage : MonoBehaviour {
 			 _GSM = _GameScript.GetComponent<G_StatusManager>();
 		}
 
-		if (_GSM._WorldNum != 0 && _GSM._StageNum != 0) {
+		if (_GSM != null && _GSM._WorldNum != 0 && _GSM._StageNum != 0) {
 				}
 	}
 	

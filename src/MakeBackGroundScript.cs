@@ -15,6 +15,7 @@ public class MakeBackGroundScript : MonoBehaviour {
 		}
 		if (_GSM == null) {
 			Destroy(this.gameObject);
+			return;
 		}
 
 		int tempEditNum = PlayerPrefs.GetInt ("Editor_NowEditNum");

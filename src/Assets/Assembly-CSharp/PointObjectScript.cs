@@ -31,7 +31,7 @@ public class PointObjectScript : MonoBehaviour {
             _ms.name = "minus";
             _ms.position = this.transform.position;
             if (_ms.GetComponent<MinusScoreScript>() != null) {
-                _ms.GetComponent<MinusScoreScript>()._MakeNumber(100,this.transform.position);
+                _ms.GetComponent<MinusScoreScript>()._MakeNumber(Score,this.transform.position);
             }
 
             Destroy(this.gameObject);

@@ -376,7 +376,7 @@ public class G_GUIManager : MonoBehaviour {
 				Destroy (tr.gameObject);
 			}
 
-			if(!_isEditor){
+			if(!_GSM._isEditor){
 				int _score = _GSM._FinalScore;
 				for (int i = 0; i <= 5; i++) {
 					if (_score != 0 || i == 0){

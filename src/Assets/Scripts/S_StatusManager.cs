@@ -75,6 +75,7 @@ public class S_StatusManager : MonoBehaviour {
 		// 記録を表示するためのオブジェクト自体がない場合は、全体を削除できないので、ここで終わりにする。
 		if (_RM == null) {
 			Destroy(gameObject);
+			return;
 		}
 
 

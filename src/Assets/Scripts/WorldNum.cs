@@ -31,6 +31,7 @@ public class WorldNum : MonoBehaviour {
 		
 		if(_GSM == null){
 			Destroy(gameObject);
+			return;
 		}
 		
 		Vector3 _vec = new Vector3(0,0.1f,0);

@@ -42,14 +42,14 @@ public class kekkaGamen : MonoBehaviour {
 			Hant.GetComponent<ResultHantoumei>()._StartFlag = true;
 		}
 		
-		nextFire = Random.Range (range1, range2);
-		nextKind = Random.Range(0, 3);
-		
 		_FinalScore = _GSM._FinalScore;
 		_rank = _GSM._Rank;
 		
 		range1 = 5 * (5 - _rank);
 		range2 = 10 * (5 - _rank);
+		
+		nextFire = Random.Range (range1, range2);
+		nextKind = Random.Range(0, 3);
 		
 		foreach(Transform child in transform){
 			if(child.GetComponent<SuuchiSetting>() != null){

@@ -7,8 +7,8 @@ public class Instantiate_str : MonoBehaviour {
 	public Transform[] obj;
 	
 	// Use this for initialization
-	void Start () {
-		StartCoroutine("Wait",2);
+	IEnumerator Start () {
+		yield return StartCoroutine("Wait",2);
 		vec = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width*1.25f,Screen.height*0.75f,20));	//生成位置を任意で変更できるよ。
 		Instantiate(obj[0],vec,Quaternion.identity);
 	
@@ -28,6 +28,6 @@ public class Instantiate_str : MonoBehaviour {
 	}
 	
 	IEnumerator Wait(float waitTime){
-		yield return new WaitForSeconds(3f);
+		yield return new WaitForSeconds(waitTime);
 	}
 }

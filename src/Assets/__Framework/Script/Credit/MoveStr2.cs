@@ -58,7 +58,7 @@ public class MoveStr2 : MonoBehaviour {
 				break;
 			case 1:
 				transform.rigidbody2D.velocity = new Vector3(0,1,0)*0;
-				StartCoroutine(StopAndGo(2f));
+				if(stopCount<1) StartCoroutine(StopAndGo(2f));
 				stopCount++;
 				break;
 			case 2:
