@@ -50,7 +50,6 @@ public class G_GUIManager : MonoBehaviour {
 	Transform _ButtonStageSelect;
 	Transform _ButtonRight;
 	public int _FinalScore;
-	bool _isEditor;
 
 	// GameScript
 	private GameObject _GameScript;
