@@ -19,6 +19,7 @@ namespace UnityEngine {
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
 		public Material material { get { return _material; } set { _material = value; } }
+		public Material sharedMaterial { get { return _material; } }
 		public Bounds bounds { get { Vector3 s = transform.lossyScale; return new Bounds(transform.position, new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z))); } }
 		internal override Component CloneTo(GameObject go) {
 			Renderer r = (Renderer)base.CloneTo(go);
@@ -36,7 +37,10 @@ namespace UnityEngine {
 		public void RecalculateBounds() { }
 		public void Optimize() { }
 	}
-	public sealed class MeshFilter : Component { public Mesh mesh; }
+	public sealed class MeshFilter : Component {
+		public Mesh mesh;
+		public Mesh sharedMesh { get { return mesh; } }
+	}
 
 	public sealed class TextMesh : Component { public string text = ""; }
 

@@ -473,6 +473,7 @@ public class MakeObjectScript : MonoBehaviour
 			isMakingCircle2 = false;
 			foreach (Transform child in Lineskiseki.transform)
 			{
+				Destroy(child.GetComponent<Renderer>().material);
 				Destroy(child.gameObject);
 			}
 
@@ -1371,6 +1372,7 @@ public class MakeObjectScript : MonoBehaviour
 			}
 			foreach (Transform child in Lineskiseki.transform)
 			{
+				Destroy(child.GetComponent<Renderer>().material);
 				Destroy(child.gameObject);
 			}
 			newParticleSystem =

@@ -130,5 +130,12 @@ public class ParentScript : MonoBehaviour {
 		Destroy(this.gameObject);
 	}
 	
+	void OnDestroy(){
+		Transform polygon=transform.Find("Polygon");
+		if(polygon!=null){
+			Destroy(polygon.GetComponent<MeshFilter>().sharedMesh);
+			Destroy(polygon.renderer.sharedMaterial);
+		}
+	}
 
 }

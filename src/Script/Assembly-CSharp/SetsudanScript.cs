@@ -40,4 +40,7 @@ public class SetsudanScript : MonoBehaviour {
 		}
 		
 	}
+	void OnDestroy(){
+		Destroy(renderer.material);
+	}
 }
