@@ -27,7 +27,7 @@ namespace GameHost {
 			GameObject touch = Obj("TouchToStart");
 			touch.AddComponent<Renderer>();
 			touch.AddComponent<TitleTouchToStart>();
-			touch.AddComponent<animation_touchToStart>();
+			touch.AddComponent<animationTitleTouchToStart>();
 		}
 
 		// a title button: where it flies to and where it leads are set by the same flag
@@ -93,7 +93,7 @@ namespace GameHost {
 			haikei.AddComponent<Renderer>();
 			Add<Rigidbody>(haikei, r => r.useGravity = false);
 			haikei.AddComponent<haikei_move>();
-			Add<Drop_piyo>(Obj("dropPiyo"), d => d.target = Prefab("piyo", go => { go.AddComponent<Rigidbody2D>(); go.AddComponent<piyo_timer>(); }).gameObject);
+			Add<drop_piyo>(Obj("dropPiyo"), d => d.target = Prefab("piyo", go => { go.AddComponent<Rigidbody2D>(); go.AddComponent<piyo_timer>(); }).gameObject);
 		}
 
 		// a role (true) or name plate of the credits

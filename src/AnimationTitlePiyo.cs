@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class animation_Piyo : MonoBehaviour
+public class AnimationTitlePiyo : MonoBehaviour
 {
     private Vector3 _lastPosition;
     private Vector3 _startPostion;

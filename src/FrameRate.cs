@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class frameRate : MonoBehaviour
+public class FrameRate : MonoBehaviour
 {
     void Awake()
     {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class animation_touchToStart : MonoBehaviour
+public class animationTitleTouchToStart : MonoBehaviour
 {	
     float _count;
 

@@ -42,7 +42,7 @@ public class BallAllowScript : MonoBehaviour {
             if (_GSM._StageEnd) {
                 Destroy(this.gameObject);
             }
-            if (_Ball.renderer.IsVisibleFrom3(Camera.main)) {
+            if (_Ball.renderer.IsVisibleFrom(Camera.main)) {
                 transform.renderer.material.color = _colVisibleFalse;
 
             } else {

@@ -1,5 +1,5 @@
 using UnityEngine;
-public class Drop_piyo : MonoBehaviour {
+public class drop_piyo : MonoBehaviour {
 	int count=0;
 
 	public GameObject target;

@@ -6,13 +6,13 @@ public class piyo_timer : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		count2 = GameObject.Find("dropPiyo").GetComponent<Drop_piyo>().GetCount;
+		count2 = GameObject.Find("dropPiyo").GetComponent<drop_piyo>().GetCount;
 
 	}
 
 	// Update is called once per frame
 	void Update () {
-		count = GameObject.Find("dropPiyo").GetComponent<Drop_piyo>().GetCount;
+		count = GameObject.Find("dropPiyo").GetComponent<drop_piyo>().GetCount;
 
 		if(count-count2>=5){
 			Destroy(gameObject);

@@ -4,7 +4,7 @@ using UnityEngine;
 /// タイトル画面のカメ鳥が飛んでいるアニメーション
 /// </summary>
 
-public class aniimation_other : MonoBehaviour
+public class TitleAnimation : MonoBehaviour
 {
 	public bool _isSuzume;
 	//カメ、鳥のみ(ペンギンはfalse)

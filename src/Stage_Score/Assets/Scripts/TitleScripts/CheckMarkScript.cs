@@ -1,16 +1,5 @@
 using UnityEngine;
 
-// 当たり判定修正(Geometry)
-// Rendererのカメラが映ってるかどうか判定するメソッドの拡張メソッド作りました。
-public static class RendererExtension2
-{
-		public static bool IsVisibleFrom2 (this Renderer renderer, Camera camera)
-		{
-		var planes = GeometryUtility.CalculateFrustumPlanes (camera);
-		return GeometryUtility.TestPlanesAABB (planes, renderer.bounds);
-		}
-}
-
 public class CheckMarkScript : MonoBehaviour
 {
 	// チェックマークの対象ボタン(true=BGM, false=SE)
