@@ -95,7 +95,7 @@ public class TestCreatedStageScript : MonoBehaviour {
 	public void _CreateTestStage()
 	{
 		int number=1;
-		string[] hoge = new string[_FloorContener.transform.childCount + _FlagContener.transform.childCount + _ObjectContener.transform.childCount + 1];
+		string[] partStrings = new string[_FloorContener.transform.childCount + _FlagContener.transform.childCount + _ObjectContener.transform.childCount + 1];
 		number=1;
 
 		//床の書き出し
@@ -103,7 +103,7 @@ public class TestCreatedStageScript : MonoBehaviour {
 		{
 			if(child.GetComponent<EditorPartsScript>()!=null)
 			{
-				hoge[number] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number);
+				partStrings[number] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number);
 				number++;
 			}
 		}
@@ -113,7 +113,7 @@ public class TestCreatedStageScript : MonoBehaviour {
 		{
 			if(child.GetComponent<EditorPartsScript>()!=null)
 			{
-				hoge[number] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number);
+				partStrings[number] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number);
 				number++;
 			}
 		}
@@ -123,7 +123,7 @@ public class TestCreatedStageScript : MonoBehaviour {
 		{
 			if(child.GetComponent<EditorPartsScript>()!=null)
 			{
-				hoge[number] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number);
+				partStrings[number] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number);
 				number++;
 			}
 		}
@@ -133,18 +133,18 @@ public class TestCreatedStageScript : MonoBehaviour {
 		{
 			if(child.GetComponent<EditorPartsScript>()!=null)
 			{
-				hoge[0] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number-1);
+				partStrings[0] = child.GetComponent<EditorPartsScript>()._IssuePrefs(1,number-1);
 			}
 		}
 
-		string sendMessage = string.Join(string.Empty,hoge);
-		Debug.Log(sendMessage);
-		string tmpString;
-		if(_isSaving){tmpString = "Editor" + _ESM._EditorNum + "_StageDate";}
-		else if(_isTempSaving){tmpString = "Editor_TempStageDate";}
-		else{tmpString = "Editor_TempStageDate";}
-		PlayerPrefs.SetString(tmpString,sendMessage);
-		PlayerPrefs.SetString("Editor_PlayStage",sendMessage);//テストプレイ用ステージはどの条件でも更新
+		string stageData = string.Join(string.Empty,partStrings);
+		Debug.Log(stageData);
+		string saveKey;
+		if(_isSaving){saveKey = "Editor" + _ESM._EditorNum + "_StageDate";}
+		else if(_isTempSaving){saveKey = "Editor_TempStageDate";}
+		else{saveKey = "Editor_TempStageDate";}
+		PlayerPrefs.SetString(saveKey,stageData);
+		PlayerPrefs.SetString("Editor_PlayStage",stageData);//テストプレイ用ステージはどの条件でも更新
 	}
 
 
@@ -154,8 +154,7 @@ public class TestCreatedStageScript : MonoBehaviour {
 			//テストプレイなら
 			if(_isTempSaving)
 			{
-				bool flag = _KakuninObjects();
-				if(flag)
+				if(_KakuninObjects())
 				{
 					_ESM._PlaySE(7);//決定ボタン
 					_CreateTestStage();//情報を文字列に変換してセーブ

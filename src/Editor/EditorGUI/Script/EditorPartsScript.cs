@@ -312,19 +312,19 @@ public class EditorPartsScript : MonoBehaviour
 				TotalWallDate += 100000;
 			}
 
-			int TotalWallAOAO = (int)(Mathf.Abs( (_Me.transform.position.z - ObjectNum * 0.01f) ) * 1000);
+			int TotalZDate = (int)(Mathf.Abs( (_Me.transform.position.z - ObjectNum * 0.01f) ) * 1000);
 			if(_Me.transform.position.z < 0)
 			{
-				TotalWallAOAO += 200000;
+				TotalZDate += 200000;
 			}
 			else
 			{
-				TotalWallAOAO += 100000;
+				TotalZDate += 100000;
 			}
 
 			int FloorRotateDate = (int)(Mathf.Abs(_Me.transform.eulerAngles.z) * 1000);
 
-			string sendDate = "-" + _FloorKind + "_" + TotalFloorDate + "_" + TotalWallDate + "_" + TotalWallAOAO + "_" + FloorRotateDate;
+			string sendDate = "-" + _FloorKind + "_" + TotalFloorDate + "_" + TotalWallDate + "_" + TotalZDate + "_" + FloorRotateDate;
 			
 			return sendDate;
 		}
@@ -429,56 +429,56 @@ public class EditorPartsScript : MonoBehaviour
 			//矩形の4辺と2本の対角線を調べる
 			for (int r = 0; r < 6; r ++) 
 			{
-				int num1;
-				int num2;
+				int fromCorner;
+				int toCorner;
 				
 				if (r == 0)
 				{
-					num1 = 0;
-					num2 = 1;
+					fromCorner = 0;
+					toCorner = 1;
 				}
 				else 
 				{
 					if (r == 1)
 					{
-						num1 = 1;
-						num2 = 2;
+						fromCorner = 1;
+						toCorner = 2;
 					}
 					else 
 					{
 						
 						if (r == 2)
 						{
-							num1 = 2;
-							num2 = 3;
+							fromCorner = 2;
+							toCorner = 3;
 						}
 							
 						else {
 							if (r == 3)
 							{
-								num1 = 3;
-								num2 = 0;
+								fromCorner = 3;
+								toCorner = 0;
 							}
 								
 							else {
 								
 								if (r == 4)
 								{
-									num1 = 0;
-									num2 = 2;
+									fromCorner = 0;
+									toCorner = 2;
 								}
 									
 								else{
-									num1 = 1;
-									num2 = 3;
+									fromCorner = 1;
+									toCorner = 3;
 								}
 							}	
 						}
 					}
 				}
 				
-				LeftRaySenHasseiGenten.transform.localPosition = new Vector3( _SquareR[num1].x, _SquareR[num1].y, 0);
-				RightRaySenHasseiGenten.transform.localPosition = new Vector3( _SquareR[num2].x, _SquareR[num2].y, 0);
+				LeftRaySenHasseiGenten.transform.localPosition = new Vector3( _SquareR[fromCorner].x, _SquareR[fromCorner].y, 0);
+				RightRaySenHasseiGenten.transform.localPosition = new Vector3( _SquareR[toCorner].x, _SquareR[toCorner].y, 0);
 				
 				Vector2 _LeftStart = new Vector2(LeftRaySenHasseiGenten.transform.position.x,LeftRaySenHasseiGenten.transform.position.y);
 				Vector2 _RightStart = new Vector2(RightRaySenHasseiGenten.transform.position.x,RightRaySenHasseiGenten.transform.position.y);
@@ -612,7 +612,7 @@ public class EditorPartsScript : MonoBehaviour
 		float cosSita = (vecTo.x - vecFrom.x) / norm;
 		
 		// 逆コサインを適用して、相対方向ベクトル間の角度（ラジアン）を出す
-		float sita = (float)Mathf.Acos(cosSita);
+		float sita = Mathf.Acos(cosSita);
 		
 		// ラジアンからオイラー角に変換
 		sita *= Mathf.Rad2Deg;

@@ -104,10 +104,10 @@ public class G_CreateTestStage : MonoBehaviour
 			//床
 			if(_ObjectKind < 100)
 			{
-				int num1 = _ObjectKind % 10;
+				int _subKind = _ObjectKind % 10;
 				_ObjectKind = _ObjectKind / 10 + 1;
 
-				_LoadFilePath = "Floors/Floor" + _ObjectKind + "_" + num1;
+				_LoadFilePath = "Floors/Floor" + _ObjectKind + "_" + _subKind;
 			}
 			//其の他オブジェクト
 			else{

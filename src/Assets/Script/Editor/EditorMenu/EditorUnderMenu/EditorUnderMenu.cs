@@ -16,14 +16,14 @@ public class EditorUnderMenu : MonoBehaviour {
 		vec = Camera.main.ScreenToWorldPoint(new Vector3(0f, 0f, 0f));
 		
 		float _totalWidth = 8.4f - vec.x;
-		float _totalHeight = (-6.25f + vec.y)/2;
+		float _localPosY = (-6.25f + vec.y)/2;
 		
 		float _localPosX = vec.x + _totalWidth*_position/8;
 		
 		float _localScaleX = _totalWidth/8 * 0.9f;
 		float _localScaleY = Mathf.Abs(-6.25f - vec.y)* 0.9f;
 		
-		transform.position = new Vector3(_localPosX, _totalHeight, 0f);
+		transform.position = new Vector3(_localPosX, _localPosY, 0f);
 		
 		float _scaleY;
 		

@@ -14,7 +14,7 @@ public class PopUpHantoumei : MonoBehaviour {
 		
 		transform.position = Vector3.zero;
 		
-		_isStartAnimation();
+		_StartAnimation();
 	}
 	
 	// Update is called once per frame
@@ -24,17 +24,17 @@ public class PopUpHantoumei : MonoBehaviour {
 		
 		if(_isStart) {
 			
-			_isStartAnimation();
+			_StartAnimation();
 		}
 		
 		if(_isEnd) {
 			
-			_isEndAnimation();
+			_EndAnimation();
 		}
 	
 	}
 	
-	private void _isStartAnimation() {
+	private void _StartAnimation() {
 		
 		_alpha += 0.05f;
 
@@ -51,7 +51,7 @@ public class PopUpHantoumei : MonoBehaviour {
 	}
 	
 	
-	private void _isEndAnimation() {
+	private void _EndAnimation() {
 		
 		
 		_alpha -= 0.05f;
