@@ -24,8 +24,7 @@ public class B_GUIManager : MonoBehaviour {
 			PlayerPrefs.SetInt("Setting_Language",0);
 		//文字の管理
 		Transform TypeBall = Instantiate(_StringBallSelect[PlayerPrefs.GetInt("Setting_Language")]) as Transform;
-		Vector3 tempVec = new Vector3(0, vec.y*3/4,0);
-		TypeBall.position = tempVec;
+		TypeBall.position = new Vector3(0, vec.y*3/4,0);
 
 		//阻止の管理
 		Transform GUIBack = Instantiate(_GUIBack) as Transform;

@@ -31,11 +31,10 @@ public class T_GUIManager : MonoBehaviour {
 
 
         //バナー
-        string str = "Title/Banner/Banner" + PlayerPrefs.GetInt("Setting_Language");
-        Transform buf = (Transform)Resources.Load(str, typeof(Transform));
-        if (buf != null) {
-            Transform buf2 = Instantiate(buf) as Transform;
-            buf2.position = new Vector3(0.0f, -vec.y, 0.0f);
+        Transform bannerPrefab = (Transform)Resources.Load("Title/Banner/Banner" + PlayerPrefs.GetInt("Setting_Language"), typeof(Transform));
+        if (bannerPrefab != null) {
+            Transform banner = Instantiate(bannerPrefab) as Transform;
+            banner.position = new Vector3(0.0f, -vec.y, 0.0f);
         }
     }
 

@@ -30,9 +30,8 @@ public class T_StatusManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("Setting_Syoki") == 0) {
             _doAnimation = false;
             PlayerPrefs.SetInt("Setting_Language", 1);
-            string str = "Title/ini/ini";
-            Transform buf = (Transform)Resources.Load(str, typeof(Transform));
-            Transform buf2 = Instantiate(buf) as Transform;
+            Transform iniPrefab = (Transform)Resources.Load("Title/ini/ini", typeof(Transform));
+            Transform ini = Instantiate(iniPrefab) as Transform;
         } else {
             _doAnimation = true;
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class TitleBeanCharactors : MonoBehaviour {
-    int _Counter;
+    int _LimitIndex;
     int _CounterLimit;
     int _LimitY;
 
@@ -14,7 +14,7 @@ public class TitleBeanCharactors : MonoBehaviour {
     void Start() {
         _Me = gameObject;
 
-        _Counter = Random.Range(0, 3);
+        _LimitIndex = Random.Range(0, 3);
 
         _TitleScript = GameObject.Find("TitleScript");
         if (_TitleScript != null) _TSM = _TitleScript.GetComponent<T_StatusManager>();
@@ -29,16 +29,16 @@ public class TitleBeanCharactors : MonoBehaviour {
             _Me.rigidbody2D.gravityScale = 1.0f;
         }
 
-        if (_Counter == 0) _LimitY = -15;
-        if (_Counter == 1) _LimitY = -25;
-        if (_Counter == 2) _LimitY = -35;
+        if (_LimitIndex == 0) _LimitY = -15;
+        if (_LimitIndex == 1) _LimitY = -25;
+        if (_LimitIndex == 2) _LimitY = -35;
 
 
         if (transform.position.y < _LimitY) {
             float x = Random.Range(-3.0f, 5.0f);
             transform.position = new Vector3(x, 12.0f, 10.0f);
             transform.rigidbody2D.velocity = Vector2.zero;
-            _Counter = Random.Range(0, 3);
+            _LimitIndex = Random.Range(0, 3);
         }
     }
 }

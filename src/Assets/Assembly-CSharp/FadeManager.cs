@@ -64,7 +64,7 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 
         //カメラの位置と向いている向きから、はっきり見えるように微調整
         Vector3 vec;
-        vec = Camera.main.ScreenToWorldPoint(new Vector3((int)Screen.width / 2, (int)Screen.height / 2, 0));
+        vec = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
         //カメラのクリーンにミスが起こる可能性があるので、
         //板三角形をカメラの近くに置く
         vec.z = -5;

@@ -20,8 +20,7 @@ public class O_GUIManager : MonoBehaviour {
 	void Start () {
 		vec = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 		Transform tempinst = Instantiate(_GUIOption) as Transform;
-		Vector3 pos = new Vector3(0, vec.y * 3/4, 0);
-		tempinst.position = pos;
+		tempinst.position = new Vector3(0, vec.y * 3/4, 0);
 		
 		Transform tempinst2 = Instantiate(_GUIBack) as Transform;
 		tempinst2.localScale *= Mathf.Abs(vec.y / 3);

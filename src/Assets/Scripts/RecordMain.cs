@@ -34,11 +34,11 @@ public class RecordMain : MonoBehaviour {
 		_EndY = -vec.y/5;
 
 		//配列 _ys
-		float say = 1.0f;
+		float ratio = 1.0f;
 		_ys[0] = 1.0f;
 		for(int i = 1 ; i < 30 ; i++){
-			say /= 1.15f;
-			_ys[i] = say;
+			ratio /= 1.15f;
+			_ys[i] = ratio;
 		}
 
 	}

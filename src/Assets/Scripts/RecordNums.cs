@@ -134,13 +134,13 @@ public class RecordNums : MonoBehaviour {
 	private void doPut(){
 		if(!_isBirdName && !_isMostStage){
 
-			int _luck = _Value;
+			int _rest = _Value;
 			for (int i = 0 ; i < 6 ; i++){
-				if(i!= 0 && _luck == 0){
+				if(i!= 0 && _rest == 0){
 					break;
 				} else{
-					putNum(_luck % 10, i );
-					_luck /= 10;
+					putNum(_rest % 10, i );
+					_rest /= 10;
 				}
 			}
 		} else if (_isBirdName) { //いちばん鳥の名前用

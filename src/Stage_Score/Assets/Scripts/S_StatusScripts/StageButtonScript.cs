@@ -63,17 +63,17 @@ public class StageButtonScript : MonoBehaviour {
 			}
 		}
 		else if (_E_L.transform.position.x < _Me.transform.position.x && _Me.transform.position.x <= _S_L.transform.position.x) {
-			float f =  Mathf.Abs(_Me.transform.position.x - _E_L.transform.position.x)/(_S_L.transform.position.x - _E_L.transform.position.x);
-			renderer.material.color = new Color(1, 1, 1, f);
+			float alpha =  Mathf.Abs(_Me.transform.position.x - _E_L.transform.position.x)/(_S_L.transform.position.x - _E_L.transform.position.x);
+			renderer.material.color = new Color(1, 1, 1, alpha);
 			foreach(Transform tr in transform) {
-				tr.renderer.material.color = new Color(1, 1, 1, f);
+				tr.renderer.material.color = new Color(1, 1, 1, alpha);
 			}
 		}
 		else if (_S_R.transform.position.x <= _Me.transform.position.x && _Me.transform.position.x < _E_R.transform.position.x) {
-			float f =  Mathf.Abs((_Me.transform.position.x - _E_R.transform.position.x)/(_S_R.transform.position.x - _E_R.transform.position.x));
-			_Me.renderer.material.color = new Color(1, 1, 1, f);
+			float alpha =  Mathf.Abs((_Me.transform.position.x - _E_R.transform.position.x)/(_S_R.transform.position.x - _E_R.transform.position.x));
+			_Me.renderer.material.color = new Color(1, 1, 1, alpha);
 			foreach(Transform tr in transform) {
-				tr.renderer.material.color = new Color(1, 1, 1, f);
+				tr.renderer.material.color = new Color(1, 1, 1, alpha);
 			}
 		}
 		else {

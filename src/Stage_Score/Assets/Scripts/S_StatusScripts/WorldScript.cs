@@ -34,7 +34,7 @@ public class WorldScript : MonoBehaviour {
 		}
 		
 		// size変更のために座標値を取得
-		vec = Camera.main.ScreenToWorldPoint(new Vector3 ((float)Screen.width, (float)Screen.height, 0f));
+		vec = Camera.main.ScreenToWorldPoint(new Vector3 (Screen.width, Screen.height, 0f));
 	}
 	
 	public void _ChangeSize() {

@@ -23,7 +23,7 @@ public class WorldTagScript : MonoBehaviour {
 		_Me = gameObject;
 		
 		// 画面端の取得
-		Vector3 vec = Camera.main.ScreenToWorldPoint(new Vector3 ((float)Screen.width, (float)Screen.height, 1f));
+		Vector3 vec = Camera.main.ScreenToWorldPoint(new Vector3 (Screen.width, Screen.height, 1f));
 		
 		// オフセットを画面端に設定
 		_Me.transform.position = new Vector3(vec.x * 2.5f, - vec.y * 4 / 5, -1f);

@@ -26,7 +26,7 @@ public class BallSelectAnimation : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		vec = Camera.main.ScreenToWorldPoint(new Vector3 ((float)Screen.width, (float)Screen.height, 0f));
+		vec = Camera.main.ScreenToWorldPoint(new Vector3 (Screen.width, Screen.height, 0f));
 		_BallSelectScript = GameObject.Find ("BallSelectScript"); // Don't Destroy on Load
 		_Me = gameObject;
 		

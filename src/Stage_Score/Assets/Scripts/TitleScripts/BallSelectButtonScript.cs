@@ -38,7 +38,7 @@ public class BallSelectButtonScript : MonoBehaviour {
 			Destroy(gameObject);
 		}
 		
-		vec = Camera.main.ScreenToWorldPoint(new Vector3 ((float)Screen.width, (float)Screen.height, 0f));
+		vec = Camera.main.ScreenToWorldPoint(new Vector3 (Screen.width, Screen.height, 0f));
 		
 		//ボタンの場所を決める
 		if(btn_num <= 3) {
@@ -51,10 +51,10 @@ public class BallSelectButtonScript : MonoBehaviour {
 		string path = "BallSelect/Character/Ball" + btn_num + "_" + PlayerPrefs.GetInt("Setting_Language");
 		Transform ball = (Transform) Resources.Load(path, typeof(Transform));
 		if(ball != null) {
-			Transform ball2 = Instantiate (ball) as Transform;
-			ball2.parent = _Me.transform;
-			ball2.localPosition = new Vector3 (0, -0.22f, -0.1f);
-			ball2.localScale = Vector3.one * 0.5f;
+			Transform ballInstance = Instantiate (ball) as Transform;
+			ballInstance.parent = _Me.transform;
+			ballInstance.localPosition = new Vector3 (0, -0.22f, -0.1f);
+			ballInstance.localScale = Vector3.one * 0.5f;
 		}
 		
 		// ボタンの大きさ
@@ -75,13 +75,13 @@ public class BallSelectButtonScript : MonoBehaviour {
 				
 				// テクスチャを貼る(ミッション内容)
 				string path2 = "BallSelect/Mission/joukenbun" + PlayerPrefs.GetInt("Setting_Language") + "_" + (btn_num - 2);
-				Transform ball3 = (Transform) Resources.Load(path2, typeof(Transform));
-				if(ball3 != null) {
-					Transform ball4 = Instantiate (ball3) as Transform;
-					ball4.parent = _Me.transform;
-					ball4.localPosition = Vector3.zero;
-					ball4.localScale = Vector3.one * 0.2f;
-					ball4.eulerAngles = new Vector3(0, 0, 10);
+				Transform mission = (Transform) Resources.Load(path2, typeof(Transform));
+				if(mission != null) {
+					Transform missionInstance = Instantiate (mission) as Transform;
+					missionInstance.parent = _Me.transform;
+					missionInstance.localPosition = Vector3.zero;
+					missionInstance.localScale = Vector3.one * 0.2f;
+					missionInstance.eulerAngles = new Vector3(0, 0, 10);
 				}				
 			}
 		}

@@ -16,7 +16,7 @@ public class Half_FadeManager : SingletonMonoBehaviour<Half_FadeManager> {
 
         //カメラの近くに置く
         Vector3 vec;
-        vec = Camera.main.ScreenToWorldPoint(new Vector3((int)Screen.width / 2, (int)Screen.height / 2, 0));
+        vec = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
         vec.z = -5;
         _FadeScreen.position = vec;
 

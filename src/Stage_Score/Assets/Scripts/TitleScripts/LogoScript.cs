@@ -11,7 +11,7 @@ public class LogoScript : MonoBehaviour
 	public bool _isEnglish;
 	
 	//遷移フラグ0<1<2
-	int flag;
+	int transitionState;
 	
 	//何フレームたったか
 	int count;
@@ -27,19 +27,19 @@ public class LogoScript : MonoBehaviour
 	
 	void Update() {
 		//画面を一定以上の時間経過後、クリックしたら遷移
-		if(flag == 0 && Input.GetMouseButtonDown(0) && count > 25) {
-			flag = 1;
+		if(transitionState == 0 && Input.GetMouseButtonDown(0) && count > 25) {
+			transitionState = 1;
 		}
 		
 		//一定時間たったら遷移
-		if(flag == 0 && count >= 50 * second) {
-			flag = 1;
+		if(transitionState == 0 && count >= 50 * second) {
+			transitionState = 1;
 		}
 		
 		//とあるフレームになったら遷移終了
-		if(flag == 1) {
+		if(transitionState == 1) {
 			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("Title", 0.5f);
-			flag = 2;
+			transitionState = 2;
 		}
 	}
 	

@@ -43,7 +43,7 @@ public class SettingBtnScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		vec = Camera.main.ScreenToWorldPoint (new Vector3 ((float)Screen.width, (float)Screen.height, 0f));
+		vec = Camera.main.ScreenToWorldPoint (new Vector3 (Screen.width, Screen.height, 0f));
 	
 		_OptionScript = GameObject.Find ("OptionScript");
 		if (_OptionScript != null) {
@@ -105,9 +105,9 @@ public class SettingBtnScript : MonoBehaviour
 		if (_OGM._idouF) {
 			// 移動フラグが立っているときは、ボタンの移動
 			if (_OGM._Mode == 0) {
-				_tempPosition = Vector2.Lerp (_positions [0], _positions [1], (float)_OGM._Count / (float)_OGM._MaxCount);
+				_tempPosition = Vector2.Lerp (_positions [0], _positions [1], (float)_OGM._Count / _OGM._MaxCount);
 			} else {
-				_tempPosition = Vector2.Lerp (_positions [1], _positions [0], (float)_OGM._Count / (float)_OGM._MaxCount);
+				_tempPosition = Vector2.Lerp (_positions [1], _positions [0], (float)_OGM._Count / _OGM._MaxCount);
 			}
 		} else if (_OGM._Mode == 0) {
 			// そうでない時は同じ位置に

@@ -16,9 +16,9 @@ public class SettingCUIScript : MonoBehaviour {
 	void Start () {
 		// 最初の状態で言語番号と文字列と見比べてオン状態(日本語 or 英語)にするか否か決める
 		if(PlayerPrefs.GetInt("Setting_Language") == _Gengo) {
-			(transform as Transform).renderer.material.color = _hitoumei;
+			transform.renderer.material.color = _hitoumei;
 		} else {
-			(transform as Transform).renderer.material.color = _toumei;
+			transform.renderer.material.color = _toumei;
 		}
 	}
 	
@@ -26,9 +26,9 @@ public class SettingCUIScript : MonoBehaviour {
 	void Update () {
 		// 言語番号と文字列と見比べてオン状態(日本語 or 英語)にするか否か(セーブした時に変える)
 		if(PlayerPrefs.GetInt("Setting_Language") == _Gengo) {
-			(transform as Transform).renderer.material.color = _hitoumei;
+			transform.renderer.material.color = _hitoumei;
 		} else {
-			(transform as Transform).renderer.material.color = _toumei;
+			transform.renderer.material.color = _toumei;
 		}
 	}
 }
