@@ -58,8 +58,7 @@ public class BallScript : MonoBehaviour {
 						_GSM._isFallen = true;
 						_GSM._TryAgain ();
 				}
-		Vector2 tempPosition = new Vector2(transform.position.x, transform.position.y);
-		RaycastHit2D hit = Physics2D.Raycast(tempPosition, -Vector2.up, _Raycast_R, (1 << LayerMask.NameToLayer("FloorAndWalls")));
+		RaycastHit2D hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y), -Vector2.up, _Raycast_R, (1 << LayerMask.NameToLayer("FloorAndWalls")));
 		if(hit.transform != null){
 			float tempSpeedX = Mathf.Abs(rigidbody2D.velocity.x);
 			if(2 <= tempSpeedX &&tempSpeedX < 6){
@@ -77,8 +76,7 @@ public class BallScript : MonoBehaviour {
 			_RayCount+=_SpeedLevel;
 			if(_RayCount > 500){
 				Transform tempSajinA = Instantiate(_sajinA) as Transform;
-				Vector3 tempVec = new Vector3(hit.point.x,hit.point.y + 0.1f, 0);
-				tempSajinA.position = tempVec;
+				tempSajinA.position = new Vector3(hit.point.x,hit.point.y + 0.1f, 0);
 				if(rigidbody2D.velocity.x > 0){
 					tempSajinA.GetComponent<sandScript>()._Speed = new Vector2(-1,2);
 				} else {

@@ -25,8 +25,7 @@ public class G_CreateStage : MonoBehaviour {
 	public void _CreateStage(int worldNum, int stageNum){
 
 		Transform stage;
-		string temp = "World" + worldNum + "/stage" + worldNum + "_" + stageNum;
-		stage = (Transform)Resources.Load (temp, typeof(Transform));
+		stage = (Transform)Resources.Load ("World" + worldNum + "/stage" + worldNum + "_" + stageNum, typeof(Transform));
 						Instantiate (stage);
 		
 

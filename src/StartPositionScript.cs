@@ -27,8 +27,7 @@ public class StartPositionScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (_GSM._StageStart == true) {
-						int temp = PlayerPrefs.GetInt ("BallNum");
-						MainBall = Instantiate (_Ball [temp - 1]) as Transform;
+						MainBall = Instantiate (_Ball [PlayerPrefs.GetInt ("BallNum") - 1]) as Transform;
 						MainBall.position = this.transform.position;
 						MainBall.name = "MainBall";
 						GetComponent<StartPositionScript> ().enabled = false;

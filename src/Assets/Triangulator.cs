@@ -93,7 +93,7 @@ public class Triangulator
 			return trianglePair.ToArray();
 		}
 
-		bool isReserve = true;
+		bool isReverse = true;
 
 		// 1st Triangle
 		int a0 = trianglePair[0];
@@ -112,10 +112,10 @@ public class Triangulator
 		float dot = Vector3.Dot (m_cameraPosition, crossProduct);
 
 		if(dot > 0){
-			isReserve = false;
+			isReverse = false;
 		}
 
-		if(isReserve){
+		if(isReverse){
 			trianglePair.Reverse();
 		}
 

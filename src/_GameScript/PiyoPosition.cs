@@ -20,8 +20,8 @@ public class PiyoPosition : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         if (_GSM._Rank > 0) {
-            int getBall = PlayerPrefs.GetInt("BallNum");
-            int rank = ((_GSM._Rank - 1) + (getBall - 1) * 4);
+            int ballNum = PlayerPrefs.GetInt("BallNum");
+            int rank = ((_GSM._Rank - 1) + (ballNum - 1) * 4);
             Transform moveObjects = Instantiate(_PiyoRank[rank]) as Transform;
             moveObjects.position = this.transform.position;
             moveObjects.parent = this.transform.parent;

@@ -27,10 +27,10 @@ public class SuuchiSetting : MonoBehaviour {
 
 
     //数値生成
-    void superMakeNumber(int num, int keta) {
+    void superMakeNumber(int digit, int keta) {
 
             if (_GSM._Junni < 4 && _GSM._Junni > 0 && _GSM._Junni == kindOfBlock-7) {
-                MakeNumber = Instantiate(_Rnums[num]) as Transform;
+                MakeNumber = Instantiate(_Rnums[digit]) as Transform;
                 MakeNumber.parent = transform;
                 MakeNumber.localScale = Vector3.one * 0.8f;
 
@@ -47,7 +47,7 @@ public class SuuchiSetting : MonoBehaviour {
                     InfoStrings.localPosition = new Vector3(0.0f, 1.0f, 0.0f);
                 }
             } else {
-                MakeNumber = Instantiate(_Gnums[num]) as Transform;
+                MakeNumber = Instantiate(_Gnums[digit]) as Transform;
                 MakeNumber.parent = transform;
                 MakeNumber.localScale = Vector3.one * 0.8f;
 

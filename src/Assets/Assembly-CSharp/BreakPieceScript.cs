@@ -36,7 +36,7 @@ public class BreakPieceScript : MonoBehaviour {
 	
     // Update is called once per frame
     void Update() {
-        this.renderer.material.color = new Color(1, 1, 1, (float)_Timer / (float)_MaxTimer);
+        this.renderer.material.color = new Color(1, 1, 1, (float)_Timer / _MaxTimer);
         this.transform.Rotate(0, 0, _eulerAngelvel);
         _Timer--;
         if (_Timer <= 0) {

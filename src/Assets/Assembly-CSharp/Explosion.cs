@@ -36,9 +36,9 @@ public class Explosion : MonoBehaviour {
             float dis = Mathf.Sqrt((posX_o - posX_g) * (posX_o - posX_g) + (posY_o - posY_g) * (posY_o - posY_g));
 
             //プレイヤーに加える力
-            float _exX = (posY_o - posY_g) / dis * power;
-            float _exY = (posX_o - posX_g) / dis * power;
-            Vector2 _addPower = new Vector2(_exY, _exX);
+            float _exY = (posY_o - posY_g) / dis * power;
+            float _exX = (posX_o - posX_g) / dis * power;
+            Vector2 _addPower = new Vector2(_exX, _exY);
             other.rigidbody2D.AddForce(_addPower);
         }
         if (other.gameObject.CompareTag("CreatedBlocks")) {
@@ -50,9 +50,9 @@ public class Explosion : MonoBehaviour {
             float dis = Mathf.Sqrt((posX_o - posX_g) * (posX_o - posX_g) + (posY_o - posY_g) * (posY_o - posY_g));
 
             //プレイヤーに加える力
-            float _exX = (posY_o - posY_g) / dis * power;
-            float _exY = (posX_o - posX_g) / dis * power;
-            Vector2 _addPower = new Vector2(_exY, _exX);
+            float _exY = (posY_o - posY_g) / dis * power;
+            float _exX = (posX_o - posX_g) / dis * power;
+            Vector2 _addPower = new Vector2(_exX, _exY);
             if(other.GetComponent<ObjectScript_GY>()!=null){
                 other.transform.parent.rigidbody2D.AddForce(_addPower);
             } else if (other.GetComponent<OjamaScript2>() != null && other.GetComponent<OjamaScript2>().canDestroyWithBomb) {

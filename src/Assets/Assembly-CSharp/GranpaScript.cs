@@ -18,9 +18,9 @@ public class GranpaScript : MonoBehaviour {
 
             //ペアレントを持つやつを探して削除&１つずらす(全体)
             foreach (Transform child_b in gameObject.transform) {
-                int _a = child_b.transform.GetComponent<ParentScript>().myNum;
+                int myNum = child_b.transform.GetComponent<ParentScript>().myNum;
                 //もし0だったら消す
-                if (_a == 0) {
+                if (myNum == 0) {
                     GameObject.Destroy(child_b.gameObject);
                 }
             }
@@ -30,8 +30,8 @@ public class GranpaScript : MonoBehaviour {
         for (int i = 0; i < Limit; i++) {
             if (DeleteFlag[i] > 0) {
                 foreach (Transform child_b in gameObject.transform) {
-                    int _a = child_b.transform.GetComponent<ParentScript>().myNum;
-                    if (_a > i) {
+                    int myNum = child_b.transform.GetComponent<ParentScript>().myNum;
+                    if (myNum > i) {
                         child_b.transform.GetComponent<ParentScript>().myNum--;
                     }
                 }

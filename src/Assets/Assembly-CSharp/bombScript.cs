@@ -31,10 +31,10 @@ public class bombScript : MonoBehaviour {
         if(Count<=0){
             _GSM._PlaySE(5);
 
-            Transform _SE = Instantiate(Explosion) as Transform;
-            _SE.position = this.transform.position;
+            Transform _Explosion = Instantiate(Explosion) as Transform;
+            _Explosion.position = this.transform.position;
 
-            _SE.localScale = this.transform.localScale*10;
+            _Explosion.localScale = this.transform.localScale*10;
 
             SpecialEffectsHelper.Instance.ExplosionP(this.transform.position);
             Destroy(this.gameObject);

@@ -77,7 +77,7 @@ public class EventScript : MonoBehaviour {
 	void startAction()
 	{
 		_Count++;
-		transform.localScale = Vector3.one*(float)_Count/60f;
+		transform.localScale = Vector3.one*_Count/60f;
 
 		if(_Count>=60)
 		{

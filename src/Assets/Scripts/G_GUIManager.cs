@@ -236,10 +236,10 @@ public class G_GUIManager : MonoBehaviour {
 		if ((PlayerPrefs.GetInt ("Setting_LeftSideMenu") == 0)) {
 			// Right to Left
 			_count++;
-			_ButtonRetry.position = new Vector3 (Mathf.Lerp (_buttonPositionB [0].x, _buttonPositionA [0].x, (float)_count / (float)_MaxCount), _buttonPositionB [0].y, 0);
-			_ButtonStageSelect.position = new Vector3 (Mathf.Lerp (_buttonPositionB [1].x, _buttonPositionA [1].x, (float)_count / (float)_MaxCount), _buttonPositionB [0].y, 0);
-			_ButtonRight.position = new Vector3 (Mathf.Lerp (_buttonPositionB [2].x, _buttonPositionA [2].x, (float)_count / (float)_MaxCount), _buttonPositionB [0].y, 0);
-			_ButtonRight.eulerAngles = new Vector3 (0, 0, Mathf.Lerp (0, 180, (float)_count / (float)_MaxCount));
+			_ButtonRetry.position = new Vector3 (Mathf.Lerp (_buttonPositionB [0].x, _buttonPositionA [0].x, (float)_count / _MaxCount), _buttonPositionB [0].y, 0);
+			_ButtonStageSelect.position = new Vector3 (Mathf.Lerp (_buttonPositionB [1].x, _buttonPositionA [1].x, (float)_count / _MaxCount), _buttonPositionB [0].y, 0);
+			_ButtonRight.position = new Vector3 (Mathf.Lerp (_buttonPositionB [2].x, _buttonPositionA [2].x, (float)_count / _MaxCount), _buttonPositionB [0].y, 0);
+			_ButtonRight.eulerAngles = new Vector3 (0, 0, Mathf.Lerp (0, 180, (float)_count / _MaxCount));
 			if (_count >= _MaxCount) {
 				_count = 0;
 				PlayerPrefs.SetInt ("Setting_LeftSideMenu", 1);
@@ -247,10 +247,10 @@ public class G_GUIManager : MonoBehaviour {
 			}
 		} else {
 			_count++;
-			_ButtonRetry.position = new Vector3 (Mathf.Lerp (_buttonPositionA [0].x, _buttonPositionB [0].x, (float)_count / (float)_MaxCount), _buttonPositionB [0].y, 0);
-			_ButtonStageSelect.position = new Vector3 (Mathf.Lerp (_buttonPositionA [1].x, _buttonPositionB [1].x, (float)_count / (float)_MaxCount), _buttonPositionB [0].y, 0);
-			_ButtonRight.position = new Vector3 (Mathf.Lerp (_buttonPositionA [2].x, _buttonPositionB [2].x, (float)_count / (float)_MaxCount), _buttonPositionB [0].y, 0);
-			_ButtonRight.eulerAngles = new Vector3 (0, 0, Mathf.Lerp (180, 0, (float)_count / (float)_MaxCount));
+			_ButtonRetry.position = new Vector3 (Mathf.Lerp (_buttonPositionA [0].x, _buttonPositionB [0].x, (float)_count / _MaxCount), _buttonPositionB [0].y, 0);
+			_ButtonStageSelect.position = new Vector3 (Mathf.Lerp (_buttonPositionA [1].x, _buttonPositionB [1].x, (float)_count / _MaxCount), _buttonPositionB [0].y, 0);
+			_ButtonRight.position = new Vector3 (Mathf.Lerp (_buttonPositionA [2].x, _buttonPositionB [2].x, (float)_count / _MaxCount), _buttonPositionB [0].y, 0);
+			_ButtonRight.eulerAngles = new Vector3 (0, 0, Mathf.Lerp (180, 0, (float)_count / _MaxCount));
 			if (_count >= _MaxCount) {
 				_count = 0;
 				PlayerPrefs.SetInt ("Setting_LeftSideMenu", 0);
@@ -303,9 +303,9 @@ public class G_GUIManager : MonoBehaviour {
 	void GUI_Bomb(){
 		if (Input.GetMouseButton(0))
 		{
-			Vector3 vec = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			vec.z = 0;
-			_Bomb.position = vec;
+			Vector3 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			mousePos.z = 0;
+			_Bomb.position = mousePos;
 		}
 		
 		if (!Input.GetMouseButton(0))
@@ -330,36 +330,36 @@ public class G_GUIManager : MonoBehaviour {
 	bool BombCheck(){
 		float _bombRadius = 2;		// 爆発範囲の大きさ
 		Vector2 pos = new Vector2 (_Bomb.transform.position.x, _Bomb.transform.position.y);
-		bool _bf = false;
+		bool hit = false;
 		for (int i = 0; i < 360; i += 5) {
-			Vector2 vec = new Vector2(Mathf.Cos(i*Mathf.PI/180.0f), Mathf.Sin(i*Mathf.PI/180.0f));
-			Vector2 _pos = pos + (_bombRadius / 2.0f) * vec;
+			Vector2 dir = new Vector2(Mathf.Cos(i*Mathf.PI/180.0f), Mathf.Sin(i*Mathf.PI/180.0f));
+			Vector2 edge = pos + (_bombRadius / 2.0f) * dir;
 			// 飛行ジャマ
-			_bf = Physics2D.Linecast(pos, _pos, 1<<LayerMask.NameToLayer("OjamaBlock"));
-			if(_bf){
+			hit = Physics2D.Linecast(pos, edge, 1<<LayerMask.NameToLayer("OjamaBlock"));
+			if(hit){
 				_MakeKeikoku(2);
 				break;
 			}
 			// 壁 & 地面
-			if(!_bf) _bf = Physics2D.Linecast(pos, _pos, 1<<LayerMask.NameToLayer("FloorAndWalls"));
-			if(_bf){
+			if(!hit) hit = Physics2D.Linecast(pos, edge, 1<<LayerMask.NameToLayer("FloorAndWalls"));
+			if(hit){
 				_MakeKeikoku(0);
 				break;
 			}
 			// 運び屋
-			if(!_bf) _bf = Physics2D.Linecast(pos, _pos, 1<<LayerMask.NameToLayer("MainBalls"));
-			if(_bf){
+			if(!hit) hit = Physics2D.Linecast(pos, edge, 1<<LayerMask.NameToLayer("MainBalls"));
+			if(hit){
 				_MakeKeikoku(1);
 				break;
 			}
 			// エディタで置いたブロック
-			if(!_bf) _bf = Physics2D.Linecast(pos, _pos, 1<<LayerMask.NameToLayer("CreatedBlocks"));
-			if(_bf){
+			if(!hit) hit = Physics2D.Linecast(pos, edge, 1<<LayerMask.NameToLayer("CreatedBlocks"));
+			if(hit){
 				_MakeKeikoku(2);
 				break;
 			}
 		}
-		if(_bf){
+		if(hit){
 			Destroy(_Bomb.gameObject);
 			return false;
 		}

@@ -223,10 +223,10 @@ public class MakeObjectScript : MonoBehaviour
 					CreateSquares();
 				}
 
-				var i = (ChildLimit - ChildCount) / (float)ChildLimit * (BarPosition.x * 2 - 2);
-				if (i <= 0.05f)
-					i = 0;
-				Bar.transform.localScale = new Vector3(i, 0.5f, 1f);
+				var barWidth = (ChildLimit - ChildCount) / (float)ChildLimit * (BarPosition.x * 2 - 2);
+				if (barWidth <= 0.05f)
+					barWidth = 0;
+				Bar.transform.localScale = new Vector3(barWidth, 0.5f, 1f);
 			}
 			else
 			{
@@ -690,8 +690,8 @@ public class MakeObjectScript : MonoBehaviour
 					newMadeBar2.transform.localScale = new Vector3(centerLong * 2, centerLong * 2, 0.1f);
 
 				}
-				float waitPoint = LinesParent.GetComponent<Rigidbody2D>().mass * 1.5f;
-				LinesParent.GetComponent<Rigidbody2D>().mass = waitPoint;
+				float newMass = LinesParent.GetComponent<Rigidbody2D>().mass * 1.5f;
+				LinesParent.GetComponent<Rigidbody2D>().mass = newMass;
 			}
 		}
 
@@ -738,8 +738,7 @@ public class MakeObjectScript : MonoBehaviour
 
 		ChildEndPosition[ChildCount, 0] = endPos.x;
 		ChildEndPosition[ChildCount, 1] = endPos.y;
-		float eule = calEuler;
-		ChildEuler[ChildCount - 1] = eule;
+		ChildEuler[ChildCount - 1] = calEuler;
 
 		for (int i = ChildCount; i < ChildCount + (int)(idouryou / Interval); i++)
 		{
@@ -854,8 +853,7 @@ public class MakeObjectScript : MonoBehaviour
 			ChildEndPosition[ChildCount, 0] = a.x;
 			ChildEndPosition[ChildCount, 1] = a.y;
 
-			float eule = calEuler;
-			ChildEuler[ChildCount - 1] = eule;
+			ChildEuler[ChildCount - 1] = calEuler;
 
 
 			ChildPosition[ChildCount, 0] = pos.x;
@@ -896,15 +894,15 @@ public class MakeObjectScript : MonoBehaviour
 
 		var cosC = (vecTo.x - vecFrom.x) / vLong;
 
-		var reeee = Mathf.Acos(cosC);
+		var angle = Mathf.Acos(cosC);
 
-		reeee *= Mathf.Rad2Deg;
+		angle *= Mathf.Rad2Deg;
 
 		if (vecTo.y < vecFrom.y)
 		{
-			reeee = 360f - reeee;
+			angle = 360f - angle;
 		}
-		return reeee;
+		return angle;
 	}
 
 	// 切断操作を行わない方の生成処理
@@ -1001,7 +999,7 @@ public class MakeObjectScript : MonoBehaviour
 			if (foldCount < 400 && foldCount > 3 && chk)
 			{
 				//Mesh上のポリゴンの生成
-				Start2(foldCount, newChildPosition);
+				CreatePolygonFromFolds(foldCount, newChildPosition);
 				LinesParent.GetComponent<Rigidbody2D>().mass *= 5;
 				judge_CreateKinjiBlocks = 2;
 			}
@@ -1031,32 +1029,32 @@ public class MakeObjectScript : MonoBehaviour
 			var normalPos = to - from;
 
 			var normalLeftVec = new Vector2(-(normalPos).y, (normalPos).x).normalized;
-			var saikyorikado = new GameObject();
-			var saikyorikado2 = new GameObject();
-			var keihaba2 = new GameObject();
-			var keihaba = new GameObject();
-			saikyorikado.name = "R_From";
-			saikyorikado2.name = "L_From";
-			keihaba2.name = "R_To";
-			keihaba.name = "L_To";
-			saikyorikado.transform.parent = LinesParent.transform;
-			saikyorikado2.transform.parent = LinesParent.transform;
-			keihaba2.transform.parent = LinesParent.transform;
-			keihaba.transform.parent = LinesParent.transform;
-			saikyorikado.transform.position = (Vector3)(pos - normalLeftVec * ((Thickness + 0.1f) / 2f));
-			saikyorikado2.transform.position = (Vector3)(pos + normalLeftVec * ((Thickness + 0.1f) / 2f));
-			keihaba2.transform.position = (Vector3)(pos - normalLeftVec * 6);
-			keihaba.transform.position = (Vector3)(pos + normalLeftVec * 6);
+			var rightFrom = new GameObject();
+			var leftFrom = new GameObject();
+			var rightTo = new GameObject();
+			var leftTo = new GameObject();
+			rightFrom.name = "R_From";
+			leftFrom.name = "L_From";
+			rightTo.name = "R_To";
+			leftTo.name = "L_To";
+			rightFrom.transform.parent = LinesParent.transform;
+			leftFrom.transform.parent = LinesParent.transform;
+			rightTo.transform.parent = LinesParent.transform;
+			leftTo.transform.parent = LinesParent.transform;
+			rightFrom.transform.position = (Vector3)(pos - normalLeftVec * ((Thickness + 0.1f) / 2f));
+			leftFrom.transform.position = (Vector3)(pos + normalLeftVec * ((Thickness + 0.1f) / 2f));
+			rightTo.transform.position = (Vector3)(pos - normalLeftVec * 6);
+			leftTo.transform.position = (Vector3)(pos + normalLeftVec * 6);
 
 
 
-			bool linecast_notifier = Physics2D.Linecast(saikyorikado.transform.position, keihaba2.transform.position, 1 << LayerMask.NameToLayer("BeforeJudge")) == true;
-			bool linecast_notifier2 = Physics2D.Linecast(saikyorikado2.transform.position, keihaba.transform.position, 1 << LayerMask.NameToLayer("BeforeJudge")) == true;
+			bool linecast_notifier = Physics2D.Linecast(rightFrom.transform.position, rightTo.transform.position, 1 << LayerMask.NameToLayer("BeforeJudge")) == true;
+			bool linecast_notifier2 = Physics2D.Linecast(leftFrom.transform.position, leftTo.transform.position, 1 << LayerMask.NameToLayer("BeforeJudge")) == true;
 
-			Destroy(saikyorikado.gameObject);
-			Destroy(saikyorikado2.gameObject);
-			Destroy(keihaba.gameObject);
-			Destroy(keihaba2.gameObject);
+			Destroy(rightFrom.gameObject);
+			Destroy(leftFrom.gameObject);
+			Destroy(leftTo.gameObject);
+			Destroy(rightTo.gameObject);
 
 			if (linecast_notifier == true && linecast_notifier2 == false)
 			{
@@ -1097,11 +1095,11 @@ public class MakeObjectScript : MonoBehaviour
 			var normalLeftVec = new Vector2(-(normalPos).y, (normalPos).x).normalized;
 
 			checkFace.transform.position = (Vector3)(pos + normalLeftVec * ((Thickness + 0.1f) / 2f) * reverseFlag);
-			var hitse = Physics2D.Raycast(checkFace.transform.position, normalLeftVec * reverseFlag, kyoriTate);
+			var hit = Physics2D.Raycast(checkFace.transform.position, normalLeftVec * reverseFlag, kyoriTate);
 
-			if (hitse.transform != null)
+			if (hit.transform != null)
 			{
-				if (hitse.transform != checkFace.transform.parent.transform && hitse.transform.CompareTag("CheckPoint") != true && hitse.transform.CompareTag("Finger") != true && hitse.transform.CompareTag("PointObject") != true)
+				if (hit.transform != checkFace.transform.parent.transform && hit.transform.CompareTag("CheckPoint") != true && hit.transform.CompareTag("Finger") != true && hit.transform.CompareTag("PointObject") != true)
 				{
 					createObject = false;
 					break;
@@ -1194,27 +1192,27 @@ public class MakeObjectScript : MonoBehaviour
 		Mesh mesh = new Mesh();
 
 		//頂点の生成
-		var anata_okotta_ppp = new Vector3[cubeIndex];
+		var vertices = new Vector3[cubeIndex];
 		for (int i = 0; i < cubeIndex; i += 1)
 		{
-			anata_okotta_ppp[i] = cubeList[i].transform.position;
+			vertices[i] = cubeList[i].transform.position;
 		}
-		mesh.vertices = anata_okotta_ppp;
+		mesh.vertices = vertices;
 
-		var owata = new Vector2[cubeIndex];
+		var points = new Vector2[cubeIndex];
 		for (int i = 0; i < cubeIndex; i += 1)
 		{
-			var anata_okotta_tuu = cubeList[i].transform.position;
+			var cubePos = cubeList[i].transform.position;
 
-			owata[i] = new Vector2(anata_okotta_tuu.x, anata_okotta_tuu.y);
+			points[i] = new Vector2(cubePos.x, cubePos.y);
 		}
 
-		Triangulator te = new Triangulator(owata, Camera.main.transform.position);
+		Triangulator triangulator = new Triangulator(points, Camera.main.transform.position);
 
-		int[] tri_tessen = te.Triangulate();
+		int[] triangles = triangulator.Triangulate();
 
 
-		mesh.triangles = tri_tessen;
+		mesh.triangles = triangles;
 
 		//UVの設定なし
 		mesh.uv = new Vector2[cubeIndex];
@@ -1255,7 +1253,7 @@ public class MakeObjectScript : MonoBehaviour
 		meshFilter.mesh = mesh;
 	}
 
-	private void Start2(int foldCount, float[,] positions)
+	private void CreatePolygonFromFolds(int foldCount, float[,] positions)
 	{
 		GameObject mother = new GameObject();
 		cubeList = new GameObject[foldCount + 10];
@@ -1285,7 +1283,7 @@ public class MakeObjectScript : MonoBehaviour
 		}
 
 		var vec2 = new Vector2[foldCount - skipC + 1];
-		int ppp = 0;
+		int pointIndex = 0;
 		for (int i = 0; i <= foldCount; i++)
 		{
 			if (ignoreList[i] == 1)
@@ -1294,8 +1292,8 @@ public class MakeObjectScript : MonoBehaviour
 			}
 			else
 			{
-				vec2[ppp] = new Vector2(positions[i, 0], positions[i, 1]);
-				ppp++;
+				vec2[pointIndex] = new Vector2(positions[i, 0], positions[i, 1]);
+				pointIndex++;
 			}
 		}
 		CreatePolygon(vec2);

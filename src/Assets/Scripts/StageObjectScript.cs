@@ -125,11 +125,10 @@ public class StageObjectScript : MonoBehaviour {
 		if(_idou_e || _idou_s)
 		{
 			//独自処理
-			Vector3 temp = new Vector3(_idou_x, _idou_y, 0);
-			transform.Translate(temp);
+			transform.Translate(new Vector3(_idou_x, _idou_y, 0));
 			if(_idou_e)
 			{
-				if(!gamengai())
+				if(!gamennai())
 				{
 					Destroy(gameObject);
 				}
@@ -147,13 +146,13 @@ public class StageObjectScript : MonoBehaviour {
 		}
 	}
 	
-	bool gamengai()
+	bool gamennai()
 	{
 		float _sisaX;		//+がわ
 		float _sisaY;
-		Vector3 _PosX = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
-		_sisaX = Mathf.Abs(_PosX.x);
-		_sisaY = Mathf.Abs(_PosX.y);
+		Vector3 _CornerPos = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
+		_sisaX = Mathf.Abs(_CornerPos.x);
+		_sisaY = Mathf.Abs(_CornerPos.y);
 		if(Mathf.Abs(transform.position.x) > 2 * _sisaX || Mathf.Abs(transform.position.y) > 2 * _sisaY)
 		{
 			return false;

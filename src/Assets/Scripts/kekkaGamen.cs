@@ -53,11 +53,11 @@ public class kekkaGamen : MonoBehaviour {
 		
 		foreach(Transform child in transform){
 			if(child.GetComponent<SuuchiSetting>() != null){
-				int temp = child.GetComponent<SuuchiSetting>().kindOfBlock;
-				if(temp == 7){//獲得数値：オブジェクトの7が数値オブジェクト
+				int kind = child.GetComponent<SuuchiSetting>().kindOfBlock;
+				if(kind == 7){//獲得数値：オブジェクトの7が数値オブジェクト
 					child.GetComponent<SuuchiSetting>().num = _FinalScore;
 				}
-				if(temp >= 15){//獲得ランク：ここから先がランク
+				if(kind >= 15){//獲得ランク：ここから先がランク
 					child.GetComponent<SuuchiSetting>().num = _rank;
 				}
 				child.GetComponent<SuuchiSetting>().jikkougo = true;

@@ -77,19 +77,19 @@ public class ParentScript : MonoBehaviour {
 		if(transform.position.y<Death_depth){
 			_GSM._FallenBlockNum++;
 			Vector3 LastVec=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
-			float ObjectNumber=0;
+			float FirstChildX=0;
 			foreach(Transform child in transform) {
-				ObjectNumber=child.transform.position.x;
+				FirstChildX=child.transform.position.x;
 
 				break;
 			}
 			float ObjectX;
-			if(ObjectNumber>=(LastVec.x-2f)){
+			if(FirstChildX>=(LastVec.x-2f)){
 				ObjectX=LastVec.x-2f;
-			}else if(ObjectNumber<=(-LastVec.x+1f)){
+			}else if(FirstChildX<=(-LastVec.x+1f)){
 				ObjectX=-LastVec.x+1f;
 			}else{
-				ObjectX=ObjectNumber;
+				ObjectX=FirstChildX;
 			}
 
 			minusScore=HellScore;

@@ -16,14 +16,14 @@ public class SetsudanScript : MonoBehaviour {
 	}
 	void FixedUpdate(){
 		count++;
-		float ZIMA=0.03f;
+		float shrinkStep=0.03f;
 		
 		if(count>(ChildNum-1)*2+2){
 			Vector3 vec = transform.localScale;
 			if(Circle){
-				vec-=new Vector3(ZIMA,ZIMA,0);
+				vec-=new Vector3(shrinkStep,shrinkStep,0);
 			}else{
-				vec.y-=ZIMA;
+				vec.y-=shrinkStep;
 			}
 			
 			

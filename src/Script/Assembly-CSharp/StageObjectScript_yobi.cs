@@ -56,7 +56,7 @@ public class StageObjectScript_yobi : MonoBehaviour {
 				vec+=Vector3.right*Speed;
 			}
 			transform.Translate(vec);
-			if(idou_e&&!gamengai()){
+			if(idou_e&&!gamennai()){
 				Destroy (gameObject);
 			}
 			if(idou_s){
@@ -72,7 +72,7 @@ public class StageObjectScript_yobi : MonoBehaviour {
 
 		
 	}
-	bool gamengai(){
+	bool gamennai(){
 		
 		Vector3 vec=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height,0));
 		float x =Mathf.Abs(vec.x);

@@ -16,7 +16,7 @@ public class guide1 : MonoBehaviour {
 	private float _HandX;
 	private float _HandY;
 	private GameObject _GameScript;
-	private GameObject _ObjectScript;
+	private GameObject _StageObject;
 	private G_StatusManager _GSM;
 	private StageObjectScript _SOS;
 
@@ -29,8 +29,8 @@ public class guide1 : MonoBehaviour {
 			Destroy(gameObject);
 		}
 
-		_ObjectScript = gameObject.transform.parent.gameObject;
-		_SOS = _ObjectScript.GetComponent<StageObjectScript>();
+		_StageObject = gameObject.transform.parent.gameObject;
+		_SOS = _StageObject.GetComponent<StageObjectScript>();
 
 		if (PlayerPrefs.GetInt ("Setting_Language") >= 11 || PlayerPrefs.GetInt ("Setting_Language") < 0) { //言語設定不正時処理
 			PlayerPrefs.SetInt ("Setting_Language",0);
