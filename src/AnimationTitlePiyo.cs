@@ -25,7 +25,7 @@ public class AnimationTitlePiyo : MonoBehaviour
         transform.eulerAngles = new Vector3(0, 0, 200);
 		
 		//TitleScriptを確保、確認
-		_TitleScript = GameObject.Find("TitleScript") as GameObject;
+		_TitleScript = GameObject.Find("TitleScript");
 		if(_TitleScript != null)
 		{
 			_TSM = _TitleScript.GetComponent<T_StatusManager>();

@@ -71,9 +71,7 @@ public class BallAllowScript : MonoBehaviour {
 
                 transform.eulerAngles = new Vector3(0, 0, angle);
 
-                Vector3 v = Vector3.zero;
-                v = new Vector3(_outRight, _outUp, 0);
-                transform.position = v;
+                transform.position = new Vector3(_outRight, _outUp, 0);
             }
 
         }

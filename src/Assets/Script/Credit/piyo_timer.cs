@@ -1,12 +1,12 @@
 using UnityEngine;
 public class piyo_timer : MonoBehaviour {
 
-	int count2 = 0;
+	int startCount = 0;
 	public int count=0;
 	
 	// Use this for initialization
 	void Start () {
-		count2 = GameObject.Find("dropPiyo").GetComponent<drop_piyo>().GetCount;
+		startCount = GameObject.Find("dropPiyo").GetComponent<drop_piyo>().GetCount;
 
 	}
 
@@ -14,7 +14,7 @@ public class piyo_timer : MonoBehaviour {
 	void Update () {
 		count = GameObject.Find("dropPiyo").GetComponent<drop_piyo>().GetCount;
 
-		if(count-count2>=5){
+		if(count-startCount>=5){
 			Destroy(gameObject);
 		}
 		if(transform.position.y<-20f){

@@ -6,20 +6,20 @@ public class CheckMarkScript : MonoBehaviour
 	public bool _isBGM = true;
 	
 	// playerprefsの文字列
-	string _s;
+	string _prefsKey;
 	
 	// Use this for initialization
 	void Start (){
 		if (_isBGM) {
-			_s = "BGM";
+			_prefsKey = "BGM";
 		} else {
-			_s = "SE";
+			_prefsKey = "SE";
 		}
 	}
 	
 	// Update is called once per frame
 	void Update (){
-		if (PlayerPrefs.GetInt (_s) == 1) {
+		if (PlayerPrefs.GetInt (_prefsKey) == 1) {
 			renderer.material.color = new Color (1, 1, 1, 0);
 		} else {
 			renderer.material.color = new Color (1, 1, 1, 1);

@@ -33,9 +33,9 @@ public class TitleAnimation : MonoBehaviour
 		//出現待機場所へ移動
 		Vector3 tempPos = Vector3.zero;
 		if (_isPenguin) {
-			tempPos = Camera.main.ScreenToWorldPoint(new Vector3((float)(Screen.width / 8), (float)(-1 * Screen.height / 4), 0f));
+			tempPos = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 8, -1 * Screen.height / 4, 0f));
 		} else {
-			tempPos = Camera.main.ScreenToWorldPoint(new Vector3((float)(Screen.width * 7 / 8), (float)(-1 * Screen.height / 4), 0f));
+			tempPos = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width * 7 / 8, -1 * Screen.height / 4, 0f));
 		}
 		tempPos.z = -3.0f;
 		_startPosition_y = tempPos.y;
@@ -44,7 +44,7 @@ public class TitleAnimation : MonoBehaviour
 		
 		
 		//急こう下終着地点
-		tempPos = Camera.main.ScreenToWorldPoint(new Vector3((float)(Screen.width / 5), (float)(Screen.height / 8), 0f));
+		tempPos = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 5, Screen.height / 8, 0f));
 		_lastPosition_y = tempPos.y;
 		
 		//ここちがうやん…(目が飛ばないように)
